@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class HitmanRunnerInput : MonoBehaviour {
+	public KeyCode jumpKey = KeyCode.Space;
+
+	void Start () {
+		GetComponent<HitmanController>().HandleInput += HandleInput;
+	}
+
+	void HandleInput(HitmanController controller) {
+		// Always runs right; jump held and jump pressed this frame both read the same key.
+		controller.Input(
+			Vector2.right, 
+			Input.GetKey(jumpKey), Input.GetKeyDown(jumpKey),
+			false, false);
+	}
+}
