@@ -114,7 +114,7 @@ public class Buton_Foc : MonoBehaviour {
 			PlayerPrefs.SetString ("armaAleasa", "a_topor");
 			rataFoc = 0.3f;
 			urmFoc = 1f;
-				numarProiectile = DBManager.GetPlayerData("np_topor").AsInt;
+				numarProiectile = DBManager.GetPlayerData("np_esenta").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
 				baraVal.GetComponent<EnergyBarToolkit.FilledRendererUGUI>().spriteBarColor = new Color(0.5F, 0.2F, 0.1F, 0.4F);
@@ -133,7 +133,7 @@ public class Buton_Foc : MonoBehaviour {
 			PlayerPrefs.SetString ("armaAleasa", "a_sageti");
 			rataFoc = 0.1f;
 			urmFoc = 1f;
-				numarProiectile = DBManager.GetPlayerData("np_sageti").AsInt;
+				numarProiectile = DBManager.GetPlayerData("np_taruse").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
             Debug.Log ("Jucatorul si-a schimbat tipul armei in: SAGETI !");
@@ -244,8 +244,8 @@ public class Buton_Foc : MonoBehaviour {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource> ().PlayOneShot (efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_topor").AsInt;
-				DBManager.IncrementPlayerData("np_topor", -1);
+			numarProiectile = DBManager.GetPlayerData("np_esenta").AsInt;
+				DBManager.IncrementPlayerData("np_esenta", -1);
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
 				// Other weapons fall back to usturoi once the pre-shot count is 0 or less, and
@@ -255,8 +255,8 @@ public class Buton_Foc : MonoBehaviour {
 					// This switch replaces proiectil, so the usturoi block ran earlier in this
 					// frame and cannot fire again in the same pass.
 					JucatorulEsteFaraArma();
-					int cantitatee = DBManager.GetPlayerData("np_topor").AsInt;
-					DBManager.SetPlayerData("np_topor", new JSONData(cantitatee * 0));
+					int cantitatee = DBManager.GetPlayerData("np_esenta").AsInt;
+					DBManager.SetPlayerData("np_esenta", new JSONData(cantitatee * 0));
 				}
         }
 
@@ -266,15 +266,15 @@ public class Buton_Foc : MonoBehaviour {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource> ().PlayOneShot (efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_sageti").AsInt;
-				DBManager.IncrementPlayerData("np_sageti", -1);
+			numarProiectile = DBManager.GetPlayerData("np_taruse").AsInt;
+				DBManager.IncrementPlayerData("np_taruse", -1);
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
 				if (numarProiectile <= 0)
 				{
 					JucatorulEsteFaraArma();
-					int cantitatee = DBManager.GetPlayerData("np_sageti").AsInt;
-					DBManager.SetPlayerData("np_sageti", new JSONData(cantitatee * 0));
+					int cantitatee = DBManager.GetPlayerData("np_taruse").AsInt;
+					DBManager.SetPlayerData("np_taruse", new JSONData(cantitatee * 0));
 				}
         }
 

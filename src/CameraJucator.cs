@@ -16,6 +16,11 @@ public class CameraJucator : MonoBehaviour {
         cameraP = Camera.main;
     }
 
+    void Start()
+    {
+        SeteazaEfectFundal();
+    }
+
     void Update()
     {
         // The camera follows only the player's x, offset by compesatieX, at a fixed height of 4

@@ -29,7 +29,7 @@ public class DeclansatorEveniment : MonoBehaviour
 	{
 		if(obiect.gameObject.tag == "Player")
 		{
-			inaBipezi.SendMessage ("JucaTorInRazaDeAtac" , SendMessageOptions.DontRequireReceiver);
+			inaBipezi.SendMessage ("JucatorInRazaDeAtac" , SendMessageOptions.DontRequireReceiver);
 			if (inamicCuAvertisment == true)
 			{
 				_guiJuc.AvertizeazaJucator ();

@@ -4,10 +4,10 @@ public class HitmanRunnerInput : MonoBehaviour {
 	public KeyCode jumpKey = KeyCode.Space;
 
 	void Start () {
-		GetComponent<HitmanController>().HandleInput += HandleInput;
+		GetComponent<GunmanController>().HandleInput += HandleInput;
 	}
 
-	void HandleInput(HitmanController controller) {
+	void HandleInput(GunmanController controller) {
 		// Always runs right; jump held and jump pressed this frame both read the same key.
 		controller.Input(
 			Vector2.right, 

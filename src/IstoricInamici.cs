@@ -674,7 +674,7 @@ public class IstoricInamici : MonoBehaviour {
 					personaje[4].textDescriere.gameObject.SetActive(true);
 					}
 				
-				_imagineArma.sprite = personaje[5].icoFrica.sprite;
+				_imagineArma.sprite = personaje[4].icoFrica.sprite;
 				
 				puterePersonaj.valueCurrent = personaje[4]._putere;
 				viataPersonaj.valueCurrent = personaje[4]._viata;
@@ -696,7 +696,7 @@ public class IstoricInamici : MonoBehaviour {
 					personaje[i].textDescriere.gameObject.SetActive(false);
 					personaje[4].textDescriere.gameObject.SetActive(true);
 					}
-				_imagineArma.sprite = personaje[5].icoFrica.sprite;
+				_imagineArma.sprite = personaje[4].icoFrica.sprite;
 				
 				puterePersonaj.valueCurrent = personaje[4]._putere;
 				viataPersonaj.valueCurrent = personaje[4]._viata;

@@ -66,14 +66,14 @@ public class MP_Setari : MonoBehaviour
 			toggleNotificari.isOn = false;
 		}
 		
-		_PrefReluari = PlayerPrefs.GetString ("PrefReluariVideo");
-		// With no saved value the toggle is on ("relvOP").
+		_PrefReluari = PlayerPrefs.GetString ("Reluare");
+		// With no saved value the toggle is on ("videoOprit").
 		if (string.IsNullOrEmpty (_PrefReluari)) {
 			toggleReluari.isOn = true;
 		}
-		if (_PrefReluari == "relvOP") {
+		if (_PrefReluari == "videoOprit") {
 			toggleReluari.isOn = true;
-		} else if (_PrefReluari == "relvPOR") {
+		} else if (_PrefReluari == "videoActiv") {
 			toggleReluari.isOn = false;
 		}
 		
@@ -173,9 +173,9 @@ public class MP_Setari : MonoBehaviour
 	public void SalveazaPreferintaReluari ()
 	{
 		if (toggleReluari.isOn) {
-			PlayerPrefs.SetString ("PrefReluariVideo", "relvOP");
+			PlayerPrefs.SetString ("Reluare", "videoOprit");
 		} else {
-			PlayerPrefs.SetString ("PrefReluariVideo", "relvPOR");
+			PlayerPrefs.SetString ("Reluare", "videoActiv");
 		}
 	}
 

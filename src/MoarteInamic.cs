@@ -145,7 +145,7 @@ public class MoarteInamic : MonoBehaviour {
 
 
 		//Posibilitate punctaj dublu oferit - 1
-		if  (!SufletJoc.copie.dubleazaPunctaj) {
+		if  (SufletJoc.copie.dubleazaPunctaj) {
 
 			SufletJoc.copie.PunctajCurent += punctaj * 2;
 			Debug.Log ("Punctaj dublu oferit ptr. moarte Inamic!");    
@@ -154,7 +154,7 @@ public class MoarteInamic : MonoBehaviour {
 
 
 		//Posibilitate punctaj dublu oferit - 2
-		if (SufletJoc.copie.dubleazaPunctaj) {
+		if (!SufletJoc.copie.dubleazaPunctaj) {
 
 			SufletJoc.copie.PunctajCurent += punctaj;
 			Debug.Log ("Punctaj simplu oferit ptr. moarte Inamic!");    

@@ -42,11 +42,7 @@ public class SuperPuteri : MonoBehaviour
     [NonSerialized]
     public Spine.Animation SetupAnim;
 
-    /// <summary>
-    /// Unity does not call a method named OnAwake by itself, so this lookup runs only if something
-    /// invokes it; otherwise _guiJucator must be assigned in the inspector.
-    /// </summary>
-    void OnAwake()
+    void Awake()
     {
         if (_guiJucator == null)
         {

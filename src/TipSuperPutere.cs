@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pickup that names which power it gives; the message goes to this object's own components, not to
-/// the player.
+/// Pickup that names which power it gives; the message goes to the player that touches it.
 /// </summary>
 public class TipSuperPutere : MonoBehaviour
 {
@@ -22,9 +21,7 @@ public class TipSuperPutere : MonoBehaviour
     {
         if (o.gameObject.tag == "Player")
         {
-            // DontRequireReceiver means nothing happens and no error is logged if no component
-            // here has SchimbaPutere.
-            SendMessage("SchimbaPutere", _tipPutere, SendMessageOptions.DontRequireReceiver);
+            o.gameObject.SendMessage("SchimbaPutere", _tipPutere, SendMessageOptions.DontRequireReceiver);
         }
     }
 }

@@ -11,6 +11,7 @@ public class VerificareConexiuneInternet : MonoBehaviour
 	
 	public bool esteInternetWIFI;
 	public bool esteInternetCartela;
+	public string adresaPing = "8.8.8.8";
 	
 	
 	public void VerificaConexiuneInternet ()
@@ -52,7 +53,7 @@ public class VerificareConexiuneInternet : MonoBehaviour
     #region Verificare Internet Cartela
     IEnumerator VerificaInternetCartela ()
     {
-        Ping pingMasterServer = new Ping ("8.8.8.8");
+        Ping pingMasterServer = new Ping (adresaPing);
         // Uses unscaled time so the 3 s limit still runs while the game is paused with timeScale
         // 0.
         float startTime = Time.unscaledTime;

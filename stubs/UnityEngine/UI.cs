@@ -1,0 +1,154 @@
+// Stand-in for UnityEngine.UI: graphics keep what they show (text, colour, sprite, fill);
+// Button/Toggle/Slider/Dropdown raise their events; clicks come from the host (onClick.Invoke()).
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.EventSystems
+{
+	public abstract class UIBehaviour : MonoBehaviour { }
+}
+
+namespace UnityEngine.UI
+{
+	using UnityEngine.EventSystems;
+
+	[RequireComponent(typeof(RectTransform))]
+	public abstract class Graphic : UIBehaviour
+	{
+		[SerializeField] protected Color m_Color = Color.white;
+		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+		public RectTransform rectTransform { get { return transform as RectTransform; } }
+		/// Takes the target colour at once (no fading here).
+		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { m_Color = targetColor; }
+	}
+
+	public abstract class MaskableGraphic : Graphic { }
+
+	public class Text : MaskableGraphic
+	{
+		[SerializeField] string m_Text = "";
+		public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+		public int fontSize = 14;
+		public FontStyle fontStyle;
+		public bool resizeTextForBestFit;
+		public int resizeTextMinSize = 10;
+		public int resizeTextMaxSize = 40;
+	}
+
+	public class Image : MaskableGraphic
+	{
+		public enum Type { Simple, Sliced, Tiled, Filled }
+
+		public Sprite sprite;
+		public Type type;
+		[SerializeField] float m_FillAmount = 1f;
+		public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
+	}
+
+	public class RawImage : MaskableGraphic
+	{
+		public Texture texture;
+	}
+
+	public class BaseMeshEffect : UIBehaviour { }
+
+	public class Shadow : BaseMeshEffect
+	{
+		public Color effectColor = new Color(0f, 0f, 0f, 0.5f);
+		public Vector2 effectDistance = new Vector2(1f, -1f);
+	}
+
+	public class Outline : Shadow { }
+
+	[RequireComponent(typeof(RectTransform))]
+	public class Selectable : UIBehaviour
+	{
+		public bool interactable = true;
+		public Graphic targetGraphic;
+		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+	}
+
+	public class Button : Selectable
+	{
+		[Serializable] public class ButtonClickedEvent : UnityEvent { }
+
+		[SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+	}
+
+	public class Toggle : Selectable
+	{
+		[Serializable] public class ToggleEvent : UnityEvent<bool> { }
+
+		public ToggleEvent onValueChanged = new ToggleEvent();
+		[SerializeField] bool m_IsOn = true;
+
+		/// Setting a new value raises onValueChanged.
+		public bool isOn
+		{
+			get { return m_IsOn; }
+			set
+			{
+				if (m_IsOn == value) return;
+				m_IsOn = value;
+				onValueChanged.Invoke(value);
+			}
+		}
+	}
+
+	public class Slider : Selectable
+	{
+		[Serializable] public class SliderEvent : UnityEvent<float> { }
+
+		public float minValue;
+		public float maxValue = 1f;
+		public SliderEvent onValueChanged = new SliderEvent();
+		[SerializeField] float m_Value;
+
+		/// Setting clamps to [minValue, maxValue] and raises onValueChanged when it changes.
+		public float value
+		{
+			get { return m_Value; }
+			set
+			{
+				float v = Mathf.Clamp(value, minValue, maxValue);
+				if (v == m_Value) return;
+				m_Value = v;
+				onValueChanged.Invoke(v);
+			}
+		}
+	}
+
+	public class Dropdown : Selectable
+	{
+		[Serializable] public class DropdownEvent : UnityEvent<int> { }
+
+		[Serializable]
+		public class OptionData
+		{
+			public string text;
+			public OptionData() { }
+			public OptionData(string text) { this.text = text; }
+		}
+
+		public List<OptionData> options = new List<OptionData>();
+		public DropdownEvent onValueChanged = new DropdownEvent();
+		[SerializeField] int m_Value;
+
+		/// Setting a new index raises onValueChanged.
+		public int value
+		{
+			get { return m_Value; }
+			set
+			{
+				int v = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1);
+				if (v == m_Value) return;
+				m_Value = v;
+				onValueChanged.Invoke(v);
+			}
+		}
+	}
+
+	public class GraphicRaycaster : UIBehaviour { }
+}
