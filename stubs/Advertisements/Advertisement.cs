@@ -1,8 +1,7 @@
-// Stand-in for the Unity Ads service (UnityEngine.Advertisements): an ad is ready or not, and a
-// shown ad ends one frame later with the result, both as the host sets (default: ready, Finished).
+// Stand-in for the Unity Ads service (UnityEngine.Advertisements): an ad is always ready, and a
+// shown ad ends one frame later with the result the host sets (default Finished).
 // Nothing is shown or fetched.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
 {
@@ -22,11 +21,7 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		// Host settings
-		public static bool HostReady = true;
 		public static ShowResult HostResult = ShowResult.Finished;
-
-		/// <summary>Placements shown, in order (null is the default placement).</summary>
-		public static readonly List<string> Shown = new List<string>();
 
 		/// <summary>True from Show until the ad ends.</summary>
 		public static bool isShowing { get; private set; }
@@ -35,21 +30,18 @@ namespace UnityEngine.Advertisements
 		{
 			HostLoop.OnReset += () =>
 			{
-				HostReady = true;
 				HostResult = ShowResult.Finished;
-				Shown.Clear();
 				isShowing = false;
 			};
 		}
 
 		public static bool IsReady(string placementId)
 		{
-			return HostReady;
+			return true;
 		}
 
 		public static void Show(string placementId, ShowOptions options)
 		{
-			Shown.Add(placementId);
 			isShowing = true;
 			HostLoop.Later(() =>
 			{

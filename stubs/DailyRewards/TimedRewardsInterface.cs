@@ -6,13 +6,15 @@ using UnityEngine;
 
 public class TimedRewardsInterface : MonoBehaviour
 {
-	/// <summary>PlayerPrefs key of the last claim, UTC ticks as text.</summary>
+	/// <summary>PlayerPrefs key of the last claim, ticks of the simulated date as text.</summary>
 	public const string prefsKey = "TimedRewards_LastClaim";
 
-	/// <summary>
-	/// True when no claim is stored for the last 24 hours. The engine keeps no calendar, so this
-	/// one stamp uses the real date (DateTime.UtcNow).
-	/// </summary>
+	/// <summary>Time is simulated: the date is a fixed start plus Time.realtimeSinceStartup.</summary>
+	static readonly DateTime start = new DateTime(2017, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+	static DateTime Now { get { return start.AddSeconds(Time.realtimeSinceStartup); } }
+
+	/// <summary>True when no claim is stored for the last 24 hours (of simulated time).</summary>
 	public bool canClaim
 	{
 		get
@@ -20,13 +22,13 @@ public class TimedRewardsInterface : MonoBehaviour
 			long last;
 			if (!long.TryParse(PlayerPrefs.GetString(prefsKey, ""), NumberStyles.Integer, CultureInfo.InvariantCulture, out last))
 				return true;
-			return DateTime.UtcNow.Ticks - last >= TimeSpan.FromHours(24).Ticks;
+			return Now.Ticks - last >= TimeSpan.FromHours(24).Ticks;
 		}
 	}
 
 	/// <summary>Stores a claim now (what the reward button of the scene calls).</summary>
 	public void Claim()
 	{
-		PlayerPrefs.SetString(prefsKey, DateTime.UtcNow.Ticks.ToString(CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString(prefsKey, Now.Ticks.ToString(CultureInfo.InvariantCulture));
 	}
 }

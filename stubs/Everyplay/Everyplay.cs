@@ -1,19 +1,16 @@
 // Stand-in for the Everyplay SDK (gameplay video recording and sharing): keeps the recording state
 // the game sets and the metadata it attaches; the video window it opens closes one frame later,
-// after reporting an upload when the host lets one happen. Nothing is recorded or sent.
+// after reporting an upload. Nothing is recorded or sent.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public static class Everyplay
 {
-	/// <summary>Raised one frame after the window opens, with the video id, when HostUploads.</summary>
+	/// <summary>Raised one frame after the window opens, with the video id.</summary>
 	public static event Action<int> UploadDidComplete;
 	/// <summary>Raised one frame after the window opens (after UploadDidComplete).</summary>
 	public static event Action WasClosed;
-
-	/// <summary>Host setting: the player uploads the video from the window.</summary>
-	public static bool HostUploads = true;
 
 	public static bool IsRecording { get; private set; }
 	public static bool IsPaused { get; private set; }
@@ -35,7 +32,6 @@ public static class Everyplay
 	{
 		UploadDidComplete = null;
 		WasClosed = null;
-		HostUploads = true;
 		IsRecording = false;
 		IsPaused = false;
 		Recordings = 0;
@@ -95,7 +91,7 @@ public static class Everyplay
 		WindowsShown++;
 		HostLoop.Later(() =>
 		{
-			if (HostUploads && UploadDidComplete != null)
+			if (UploadDidComplete != null)
 				UploadDidComplete(++lastVideoId);
 			if (WasClosed != null)
 				WasClosed();

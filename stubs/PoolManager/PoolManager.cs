@@ -1,6 +1,6 @@
 // Stand-in for the PathologicalGames PoolManager package (PoolManager, SpawnPool): named pools of
 // reusable instances. A pool is made on first use of its name; an instance that has been
-// deactivated (or despawned) is reused by the next Spawn of the same prefab.
+// deactivated is reused by the next Spawn of the same prefab.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -31,7 +31,6 @@ namespace PathologicalGames
 				if (!pools.TryGetValue(poolName, out pool) || pool == null)
 				{
 					pool = new GameObject(poolName).AddComponent<SpawnPool>();
-					pool.poolName = poolName;
 					pools[poolName] = pool;
 				}
 				return pool;
@@ -46,8 +45,6 @@ namespace PathologicalGames
 
 	public class SpawnPool : MonoBehaviour
 	{
-		public string poolName = "";
-
 		// instances made by this pool, by the prefab they were made from
 		readonly Dictionary<GameObject, List<Transform>> instances = new Dictionary<GameObject, List<Transform>>();
 
@@ -89,13 +86,6 @@ namespace PathologicalGames
 			instance.parent = parent != null ? parent : transform;
 			instance.gameObject.SetActive(true);
 			return instance;
-		}
-
-		/// <summary>Gives an instance back: it is deactivated and kept under the pool for the next Spawn.</summary>
-		public void Despawn(Transform instance)
-		{
-			instance.gameObject.SetActive(false);
-			instance.parent = transform;
 		}
 	}
 }

@@ -9,7 +9,6 @@ namespace SIS
 {
 	public class IAPItem : MonoBehaviour
 	{
-		public string productId;
 		public IAPType type;
 		/// <summary>Upgrade bar of the item (one bar, 0 to 6 tiers).</summary>
 		public EnergyBar[] baraUpgrade;

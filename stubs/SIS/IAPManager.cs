@@ -62,8 +62,6 @@ namespace SIS
 					behaviour.GetType().GetMethod("Init").Invoke(behaviour, null);
 		}
 
-		public static IAPManager GetInstance() { return instance; }
-
 		/// <summary>The catalogue entry of <paramref name="id"/>, or null.</summary>
 		public static IAPObject GetIAPObject(string id)
 		{

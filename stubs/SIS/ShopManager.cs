@@ -40,11 +40,11 @@ namespace SIS
 				GameObject go = new GameObject(obj.id);
 				go.transform.SetParent(transform, false);
 				IAPItem item = go.AddComponent<IAPItem>();
-				item.productId = obj.id;
 				item.type = obj.type;
 				EnergyBar bar = go.AddComponent<EnergyBar>();
 				bar.valueMin = 0;
 				bar.valueMax = 6;
+				bar.valueCurrent = 0; // empty until the game shows the stored level
 				item.baraUpgrade = new EnergyBar[] { bar };
 				item.inventar = new Text[] { go.AddComponent<Text>() };
 				item.Purchased(obj.staysOwned && DBManager.isPurchased(obj.id));

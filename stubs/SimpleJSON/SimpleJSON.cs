@@ -31,23 +31,6 @@ namespace SimpleJSON
 			set { Value = value.ToString(CultureInfo.InvariantCulture); }
 		}
 
-		public virtual double AsDouble
-		{
-			get
-			{
-				double d;
-				if (double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return d;
-				return 0.0;
-			}
-			set { Value = value.ToString("R", CultureInfo.InvariantCulture); }
-		}
-
-		public virtual float AsFloat
-		{
-			get { return (float)AsDouble; }
-			set { Value = value.ToString("R", CultureInfo.InvariantCulture); }
-		}
-
 		public virtual bool AsBool
 		{
 			get
@@ -68,9 +51,6 @@ namespace SimpleJSON
 		}
 
 		internal abstract void Write(StringBuilder sb);
-
-		public static implicit operator JSONNode(string s) { return new JSONData(s); }
-		public static implicit operator string(JSONNode d) { return d == null ? null : d.Value; }
 
 		/// <summary>Reads JSON text into nodes. Numbers and booleans keep their kind.</summary>
 		public static JSONNode Parse(string aJSON)
@@ -138,8 +118,6 @@ namespace SimpleJSON
 
 		public JSONData(string aData) { data = aData; kind = Kind.String; }
 		public JSONData(int aData) { data = aData.ToString(CultureInfo.InvariantCulture); kind = Kind.Number; }
-		public JSONData(float aData) { data = aData.ToString("R", CultureInfo.InvariantCulture); kind = Kind.Number; }
-		public JSONData(double aData) { data = aData.ToString("R", CultureInfo.InvariantCulture); kind = Kind.Number; }
 		public JSONData(bool aData) { data = aData ? "true" : "false"; kind = Kind.Bool; }
 		internal JSONData(string aData, Kind aKind) { data = aData; kind = aKind; }
 
@@ -153,18 +131,6 @@ namespace SimpleJSON
 		{
 			get { return base.AsInt; }
 			set { data = value.ToString(CultureInfo.InvariantCulture); kind = Kind.Number; }
-		}
-
-		public override double AsDouble
-		{
-			get { return base.AsDouble; }
-			set { data = value.ToString("R", CultureInfo.InvariantCulture); kind = Kind.Number; }
-		}
-
-		public override float AsFloat
-		{
-			get { return base.AsFloat; }
-			set { data = value.ToString("R", CultureInfo.InvariantCulture); kind = Kind.Number; }
 		}
 
 		public override bool AsBool

@@ -1,6 +1,6 @@
 // Stand-in for the SoundPalette plug-in (SoundPalette.PlaySound): sounds named "GROUP/name" or
-// "GROUP/Random" are looked up among the clips the host registered and played at the volume,
-// pitch and position given; what was played is kept in SoundPalette.Played.
+// "GROUP/Random" are looked up among the clips the host registered and played; the name and
+// volume of each sound played are kept in SoundPalette.Played.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,10 +10,7 @@ public static class SoundPalette
 	public struct PlayedSound
 	{
 		public string name;
-		public AudioClip clip;
 		public float volume;
-		public float pitch;
-		public Vector3 position;
 	}
 
 	/// <summary>The sounds played since the last reset, in order.</summary>
@@ -62,7 +59,7 @@ public static class SoundPalette
 			Debug.LogWarning("SoundPalette: no sound named '" + name + "'");
 			return;
 		}
-		Played.Add(new PlayedSound { name = name, clip = clip, volume = volume, pitch = pitch, position = position });
+		Played.Add(new PlayedSound { name = name, volume = volume });
 	}
 
 	static AudioClip Find(string name)

@@ -107,8 +107,6 @@ namespace Spine
 
 		public void ClearTrack(int trackIndex) { tracks.Remove(trackIndex); }
 
-		public void ClearTracks() { tracks.Clear(); }
-
 		internal void Update(float delta)
 		{
 			foreach (KeyValuePair<int, TrackEntry> pair in new List<KeyValuePair<int, TrackEntry>>(tracks))

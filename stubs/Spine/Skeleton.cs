@@ -47,14 +47,14 @@ namespace Spine
 
 		public string Name { get { return name; } }
 
-		/// <summary>Seconds, from SkeletonAnimation.Durations for this name, else SkeletonAnimation.DefaultDuration.</summary>
+		/// <summary>Seconds, from SkeletonAnimation.Durations for this name, else 1.</summary>
 		public float Duration
 		{
 			get
 			{
 				float duration;
 				if (global::SkeletonAnimation.Durations.TryGetValue(name, out duration)) return duration;
-				return global::SkeletonAnimation.DefaultDuration;
+				return 1f;
 			}
 		}
 	}
@@ -90,8 +90,6 @@ namespace Spine
 
 		public Skeleton(SkeletonData data) { this.data = data; }
 
-		public SkeletonData Data { get { return data; } }
-
 		public Skin Skin
 		{
 			get { return skin; }
@@ -104,8 +102,6 @@ namespace Spine
 			if (found == null) throw new ArgumentException("Skin not found: " + skinName);
 			skin = found;
 		}
-
-		public void SetSkin(Skin newSkin) { skin = newSkin; }
 
 		/// <summary>Slots back to their setup pose: no attachment set by code.</summary>
 		public void SetToSetupPose()

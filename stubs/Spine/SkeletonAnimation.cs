@@ -2,7 +2,7 @@
 // SkeletonGhost), in the global namespace where the game's scripts find them. A plain renderer:
 // it keeps the skeleton (skin, colour, attachments) and the animation state, and advances the
 // state each frame by Time.deltaTime * timeScale while enabled. Animations have no asset, so their
-// duration is a host setting (DefaultDuration, or Durations by name); the host raises animation
+// duration is a host setting (Durations by name, else 1 s); the host raises animation
 // events with RaiseEvent.
 using System;
 using System.Collections.Generic;
@@ -10,9 +10,6 @@ using UnityEngine;
 
 public class SkeletonAnimation : MonoBehaviour
 {
-	/// <summary>Duration in seconds of an animation not named in <see cref="Durations"/> (host setting, default 1).</summary>
-	public static float DefaultDuration = 1f;
-
 	/// <summary>Duration in seconds by animation name (host setting).</summary>
 	public static readonly Dictionary<string, float> Durations = new Dictionary<string, float>();
 
@@ -23,7 +20,6 @@ public class SkeletonAnimation : MonoBehaviour
 
 	static void ClearSettings()
 	{
-		DefaultDuration = 1f;
 		Durations.Clear();
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Spine runtime's inspector attributes: they only mark string fields that name
-// an animation or a bone of a skeleton (a name filter and the field holding the skeleton).
+// an animation or a bone of a skeleton.
 using System;
 
 namespace Spine.Unity
@@ -7,13 +7,8 @@ namespace Spine.Unity
 	[AttributeUsage(AttributeTargets.Field)]
 	public abstract class SpineAttributeBase : Attribute
 	{
-		public string startsWith;
-		public string dataField;
-
 		protected SpineAttributeBase(string startsWith, string dataField)
 		{
-			this.startsWith = startsWith;
-			this.dataField = dataField;
 		}
 	}
 }

@@ -5,9 +5,6 @@ using UnityEngine;
 
 public class AndroidGoogleAnalytics : SA_Singleton<AndroidGoogleAnalytics>
 {
-	public bool IsTracking { get; private set; }
-	public string TrackerId { get; private set; }
-
 	/// <summary>Screen names sent.</summary>
 	public readonly List<string> Views = new List<string>();
 	/// <summary>Events sent, as "category|action|label".</summary>
@@ -17,12 +14,10 @@ public class AndroidGoogleAnalytics : SA_Singleton<AndroidGoogleAnalytics>
 
 	public void StartTracking()
 	{
-		IsTracking = true;
 	}
 
 	public void SetTrackerID(string trackerId)
 	{
-		TrackerId = trackerId;
 	}
 
 	public void SendView(string screen)

@@ -1,8 +1,7 @@
 // Stand-in for Stan's Assets' AndroidTwitterManager (Twitter on Android): signed out until an
-// AuthenticateUser the host lets through; records the posts and answers them one frame later.
+// AuthenticateUser the host lets through; answers posts one frame later.
 // Nothing is sent anywhere.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class AndroidTwitterManager : SA_Singleton<AndroidTwitterManager>
@@ -16,15 +15,10 @@ public class AndroidTwitterManager : SA_Singleton<AndroidTwitterManager>
 	/// <summary>A post made while signed in succeeds.</summary>
 	public bool HostPostSucceeds = true;
 
-	/// <summary>The texts the game posted.</summary>
-	public readonly List<string> Posts = new List<string>();
-
-	public bool IsInited { get; private set; }
 	public bool IsAuthed { get; private set; }
 
 	public void Init()
 	{
-		IsInited = true;
 	}
 
 	public void AuthenticateUser()
@@ -38,7 +32,6 @@ public class AndroidTwitterManager : SA_Singleton<AndroidTwitterManager>
 
 	public void Post(string status, Texture2D texture)
 	{
-		Posts.Add(status);
 		HostLoop.Later(() =>
 		{
 			if (OnPostingCompleteAction != null)

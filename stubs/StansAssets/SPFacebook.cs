@@ -7,14 +7,12 @@ using UnityEngine;
 
 public class SPFacebook : SA_Singleton<SPFacebook>
 {
-	/// <summary>Raised one frame after PostImage: succeeded when signed in and HostPostSucceeds.</summary>
+	/// <summary>Raised one frame after PostImage: succeeded when signed in.</summary>
 	public static event Action<FB_PostResult> OnPostingCompleteAction;
 
 	// Host settings
 	/// <summary>Login signs the player in (one frame later) only when true.</summary>
 	public bool HostCanLogin;
-	/// <summary>A post made while signed in succeeds.</summary>
-	public bool HostPostSucceeds = true;
 	/// <summary>LoadLikes, while signed in, finds the page liked.</summary>
 	public bool HostLikesPage;
 
@@ -23,7 +21,6 @@ public class SPFacebook : SA_Singleton<SPFacebook>
 	public readonly List<int> Scores = new List<int>();
 	public readonly List<string> AppRequests = new List<string>();
 
-	public bool IsInited { get; private set; }
 	public bool IsLoggedIn { get; private set; }
 	/// <summary>Empty while signed out.</summary>
 	public string UserId { get; private set; } = "";
@@ -37,7 +34,6 @@ public class SPFacebook : SA_Singleton<SPFacebook>
 
 	public void Init()
 	{
-		IsInited = true;
 	}
 
 	public void Login()
@@ -58,7 +54,7 @@ public class SPFacebook : SA_Singleton<SPFacebook>
 		HostLoop.Later(() =>
 		{
 			if (OnPostingCompleteAction != null)
-				OnPostingCompleteAction(new FB_PostResult(IsLoggedIn && HostPostSucceeds));
+				OnPostingCompleteAction(new FB_PostResult(IsLoggedIn));
 		});
 	}
 

@@ -11,14 +11,12 @@ namespace PathologicalGames
 	public struct Target
 	{
 		public GameObject gameObject;
-		public Transform transform;
 		public Targetable targetable;
 
 		public Target(Targetable targetable)
 		{
 			this.targetable = targetable;
 			this.gameObject = targetable.gameObject;
-			this.transform = targetable.transform;
 		}
 
 		public override string ToString()
@@ -93,9 +91,6 @@ namespace PathologicalGames
 
 		readonly List<Target> detected = new List<Target>();
 		OnNotDetectedDelegate onNotDetected;
-
-		/// <summary>The targets detected now.</summary>
-		public List<Target> targets { get { return new List<Target>(detected); } }
 
 		public void AddOnNotDetectedDelegate(OnNotDetectedDelegate del) { onNotDetected += del; }
 		public void RemoveOnNotDetectedDelegate(OnNotDetectedDelegate del) { onNotDetected -= del; }

@@ -7,12 +7,7 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject : IDisposable
 	{
-		readonly string className;
-
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-
-		/// The Java class this object stands for.
-		public string ClassName { get { return className; } }
+		public AndroidJavaObject(string className, params object[] args) { }
 
 		public T Call<T>(string methodName, params object[] args)
 		{
@@ -20,14 +15,7 @@ namespace UnityEngine
 			return Answer<T>(methodName);
 		}
 
-		public void Call(string methodName, params object[] args) { }
-
-		public T CallStatic<T>(string methodName, params object[] args) { return Answer<T>(methodName); }
-		public void CallStatic(string methodName, params object[] args) { }
-		public T Get<T>(string fieldName) { return Answer<T>(fieldName); }
-		public void Set<T>(string fieldName, T val) { }
 		public T GetStatic<T>(string fieldName) { return Answer<T>(fieldName); }
-		public void SetStatic<T>(string fieldName, T val) { }
 
 		static T Answer<T>(string member)
 		{

@@ -22,30 +22,20 @@ namespace UnityEngine
 
 		public static void OpenURL(string url) { HostLoop.OpenedUrls.Add(url); }
 		public static void Quit() { HostLoop.QuitRequested = true; }
-		public static void CaptureScreenshot(string filename) { HostLoop.Screenshots.Add(filename); }
-		public static void CaptureScreenshot(string filename, int superSize) { HostLoop.Screenshots.Add(filename); }
 	}
 
 
 	public enum SystemLanguage
 	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
-		Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean,
-		Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
-		Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
-		Hungarian = 18
+		English = 10, French = 14, Romanian = 29
 	}
 
 	/// <summary>Text file shipped with the game, loaded by Resources.Load.</summary>
 	public class TextAsset : Object
 	{
 		string content;
-		byte[] data;
-		public TextAsset() { content = ""; data = new byte[0]; }
-		public TextAsset(string text) { content = text ?? ""; data = System.Text.Encoding.UTF8.GetBytes(content); }
-		internal TextAsset(string text, byte[] bytes) { content = text; data = bytes; }
+		internal TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
-		public byte[] bytes { get { return data; } }
 		public override string ToString() { return content; }
 	}
 
@@ -54,15 +44,13 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
 			string file = FindFile(path);
 			if (file == null) return null;
-			byte[] bytes = File.ReadAllBytes(file);
-			TextAsset asset = new TextAsset(File.ReadAllText(file), bytes);
+			TextAsset asset = new TextAsset(File.ReadAllText(file));
 			asset.name = Path.GetFileNameWithoutExtension(file);
 			return asset;
 		}
@@ -85,31 +73,19 @@ namespace UnityEngine
 		public static int height { get; set; } = 720;
 	}
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum FullScreenMovieControlMode { CancelOnInput = 2 }
 
-	/// <summary>The phone: vibration and full-screen movies are recorded in HostLoop.</summary>
+	/// <summary>The phone: full-screen movies are recorded in HostLoop.</summary>
 	public static class Handheld
 	{
-		public static void Vibrate() { HostLoop.Vibrations++; }
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { HostLoop.Movies.Add(path); return true; }
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		internal string sceneName;
-		public string name { get { return sceneName; } }
-		public int buildIndex { get { return HostLoop.sceneOrder.IndexOf(sceneName); } }
-	}
-
 	public static class SceneManager
 	{
-		public static Scene GetActiveScene() { return new Scene { sceneName = HostLoop.loadedLevelName }; }
-		public static void LoadScene(string sceneName) { HostLoop.RequestLevel(sceneName); }
-		public static void LoadScene(int sceneBuildIndex) { HostLoop.RequestLevel(NameOf(sceneBuildIndex)); }
-
 		internal static string NameOf(int index)
 		{
 			if (index < 0 || index >= HostLoop.sceneOrder.Count)

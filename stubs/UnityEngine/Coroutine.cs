@@ -1,6 +1,5 @@
 // Stand-in for Unity's coroutines and yield instructions: null (next frame), WaitForSeconds
-// (scaled time), WaitForSecondsRealtime, WaitForEndOfFrame, a nested
-// IEnumerator and another Coroutine.
+// (scaled time), WaitForEndOfFrame, a nested IEnumerator and another Coroutine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,28 +16,12 @@ namespace UnityEngine
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public virtual void Reset() { }
-	}
-
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		float until;
-		public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-		public override bool keepWaiting { get { return Time.realtimeSinceStartup < until - 1e-5f; } }
-	}
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal enum Phase { Update, EndOfFrame }
 
 		internal readonly MonoBehaviour owner;
 		internal readonly IEnumerator routine;
-		internal string methodName;
 		internal bool done;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object waitingOn;
@@ -61,7 +44,6 @@ namespace UnityEngine
 			if (w == null) return true;
 			if (w is WaitForSeconds) return Time.time + 1e-5f >= waitUntil;
 			if (w is Coroutine) return ((Coroutine)w).done;
-			if (w is CustomYieldInstruction) return !((CustomYieldInstruction)w).keepWaiting;
 			return true;
 		}
 
@@ -95,7 +77,7 @@ namespace UnityEngine
 					continue;
 				}
 				object y = top.Current;
-				if (y is IEnumerator && !(y is CustomYieldInstruction))
+				if (y is IEnumerator)
 				{
 					stack.Push((IEnumerator)y);
 					continue;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Debug: messages go to the console and to HostLoop.Logs.
+// Stand-in for UnityEngine.Debug: messages go to HostLoop.Logs.
 using System;
 
 namespace UnityEngine
@@ -13,18 +13,14 @@ namespace UnityEngine
 				HostLoop.Logs.Add(text);
 				if (HostLoop.Logs.Count > 1000) HostLoop.Logs.RemoveAt(0);
 			}
-			if (HostLoop.EchoLogs) Console.WriteLine(text);
 		}
 
 		public static void Log(object message) { Write("Log", message); }
-		public static void Log(object message, Object context) { Write("Log", message); }
 		public static void LogWarning(object message) { Write("Warning", message); }
 		public static void LogWarning(object message, Object context) { Write("Warning", message); }
 		public static void LogError(object message) { Write("Error", message); }
 		public static void LogError(object message, Object context) { Write("Error", message); }
 		public static void LogException(Exception exception) { Write("Exception", exception); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 	}
 }

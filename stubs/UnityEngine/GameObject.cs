@@ -14,15 +14,7 @@ namespace UnityEngine
 		Transform trans;
 		string tagValue = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
-
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (Type t in components) AddComponentRaw(t);
-			Activate();
-		}
 
 		internal GameObject(string name, bool activateNow)
 		{
@@ -62,8 +54,6 @@ namespace UnityEngine
 				return !t.gameObject.isPrefab;
 			}
 		}
-
-		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -120,8 +110,7 @@ namespace UnityEngine
 			foreach (object a in withRequired ? type.GetCustomAttributes(typeof(RequireComponent), true) : new object[0])
 			{
 				RequireComponent rc = (RequireComponent)a;
-				foreach (Type need in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (need != null && GetComponent(need) == null) AddComponentRaw(need);
+				if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null) AddComponentRaw(rc.m_Type0);
 			}
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
@@ -187,13 +176,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && c.GetType().Name == type) return c;
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -209,30 +191,6 @@ namespace UnityEngine
 				if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
 			return list.ToArray();
 		}
-
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy) return null;
-			Component c = GetComponent(type);
-			if (c != null) return c;
-			foreach (Transform child in trans.children)
-			{
-				c = child.gameObject.GetComponentInChildren(type, includeInactive);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -254,19 +212,6 @@ namespace UnityEngine
 			list.AddRange(GetComponents(type));
 			foreach (Transform child in trans.children)
 				child.gameObject.CollectInChildren(type, includeInactive, list);
-		}
-
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = trans; t != null; t = t.parent)
-			{
-				if (!t.gameObject.activeInHierarchy) continue;
-				Component c = t.gameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
 		}
 
 		// ---- messages ----
@@ -306,15 +251,6 @@ namespace UnityEngine
 				for (int i = 1; i < parts.Length && t != null; i++) t = t.Find(parts[i]);
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 			}
-			return null;
-		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in HostLoop.objects)
-				if (!go.destroyed && go.tagValue == tag && go.activeInHierarchy) return go;
 			return null;
 		}
 

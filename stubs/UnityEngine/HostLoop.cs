@@ -26,7 +26,7 @@ namespace UnityEngine
 		/// <summary>
 		/// File that keeps PlayerPrefs (null = memory only, the default). Setting a file replaces
 		/// the prefs in memory by the file's (none if it does not exist yet); every Set,
-		/// DeleteKey, DeleteAll and Save then writes it. Setting null keeps the values in memory.
+		/// DeleteKey and DeleteAll then writes it. Setting null keeps the values in memory.
 		/// </summary>
 		public static string PrefsFile
 		{
@@ -41,9 +41,6 @@ namespace UnityEngine
 		/// </summary>
 		public static bool CatchExceptions;
 
-		/// <summary>When true, Debug messages are also written to the console (default false).</summary>
-		public static bool EchoLogs;
-
 		/// <summary>URLs the game asked to open (Application.OpenURL), in order.</summary>
 		public static readonly List<string> OpenedUrls = new List<string>();
 
@@ -53,14 +50,8 @@ namespace UnityEngine
 		/// <summary>Recent Debug messages ("Log: ...", "Warning: ...", "Error: ..."), at most 1000.</summary>
 		public static readonly List<string> Logs = new List<string>();
 
-		/// <summary>Screenshots the game asked for (Application.CaptureScreenshot), file names in order.</summary>
-		public static readonly List<string> Screenshots = new List<string>();
-
 		/// <summary>Movies the game asked to play (Handheld.PlayFullScreenMovie), in order.</summary>
 		public static readonly List<string> Movies = new List<string>();
-
-		/// <summary>Times the game asked the phone to vibrate (Handheld.Vibrate).</summary>
-		public static int Vibrations;
 
 		// ---- registries ----
 		internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -78,9 +69,12 @@ namespace UnityEngine
 
 		/// <summary>Runs one frame: Later actions, pending Start, FixedUpdate, Update, Invokes and
 		/// coroutines that are due, LateUpdate, OnGUI, then end of frame (WaitForEndOfFrame, Destroy, level load).</summary>
-		public static void Step()
+		public static void Step() { Step(FrameTime); }
+
+		/// <summary>Runs one frame that lasts <paramref name="frameTime"/> s of unscaled time (a slow device's frame).</summary>
+		public static void Step(float frameTime)
 		{
-			Time.BeginFrame(FrameTime);
+			Time.BeginFrame(frameTime);
 			Input.BeginFrame();
 
 			List<Action> now = later;
@@ -110,7 +104,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Snapshot())
 				if (mb.Ticks()) mb.CallMessage("LateUpdate");
 
-			GUI.labels.Clear();
 			foreach (MonoBehaviour mb in Snapshot())
 				if (mb.Ticks()) mb.CallMessage("OnGUI");
 
@@ -166,19 +159,12 @@ namespace UnityEngine
 			PlayerPrefs.Clear();
 			Random.InitState(Random.DefaultSeed);
 			OpenedUrls.Clear();
-			Screenshots.Clear();
 			Movies.Clear();
 			Logs.Clear();
-			Vibrations = 0;
 			QuitRequested = false;
 			SystemLanguage = SystemLanguage.English;
 			SimOperator = "";
 			CatchExceptions = false;
-			EchoLogs = false;
-			Physics2D.Reset();
-			GUI.labels.Clear();
-			AudioSource.clipsPlayedAtPoint.Clear();
-			AudioListener.volume = 1f;
 			AudioListener.pause = false;
 			Screen.width = 1280;
 			Screen.height = 720;
@@ -218,19 +204,16 @@ namespace UnityEngine
 			DoLoadLevel(name);
 		}
 
-		/// <summary>Presses a key for the next frame: GetKeyDown and GetKey are true in it, GetKeyUp in the frame after. Names as Unity's ("escape", "space", "q").</summary>
+		/// <summary>Presses a key for the next frame: GetKeyDown and GetKey are true in it. Names as Unity's ("escape", "space", "q").</summary>
 		public static void PressKey(string key) { Input.Press(Input.KeyName(key)); }
 
 		/// <summary>Presses a key for the next frame (see <see cref="PressKey(string)"/>).</summary>
 		public static void PressKey(KeyCode key) { Input.Press(Input.KeyName(key)); }
 
-		/// <summary>Presses a virtual button ("Jump", "Fire1") for the next frame: GetButtonDown/GetButton in it, GetButtonUp in the frame after.</summary>
+		/// <summary>Presses a virtual button ("Jump", "Fire1") for the next frame: GetButtonDown in it, GetButtonUp in the frame after.</summary>
 		public static void PressButton(string button) { Input.Press("button:" + button); }
 
-		/// <summary>Holds (true) or releases (false) a virtual button from the next frame on.</summary>
-		public static void HoldButton(string button, bool held) { Input.Hold("button:" + button, held); }
-
-		/// <summary>Sets a virtual axis ("Horizontal") that GetAxis and GetAxisRaw return until changed.</summary>
+		/// <summary>Sets a virtual axis ("Horizontal") that GetAxis returns until changed.</summary>
 		public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
 
 		/// <summary>Runs <paramref name="action"/> at the start of the next Step ("one frame later").</summary>
@@ -247,7 +230,6 @@ namespace UnityEngine
 					GameObject.DestroyNow(go);
 			loadedLevelName = name;
 			if (!sceneOrder.Contains(name)) sceneOrder.Add(name);
-			Time.levelLoadTime = Time.time;
 			Action build;
 			if (scenes.TryGetValue(name, out build) && build != null)
 			{

@@ -133,49 +133,10 @@ namespace UnityEngine
 			return co;
 		}
 
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			List<MethodInfo> list = Methods(GetType(), methodName);
-			if (list != null)
-			{
-				foreach (MethodInfo m in list)
-				{
-					int n = m.GetParameters().Length;
-					if (n > 1 || (n == 1) != (value != null)) continue;
-					IEnumerator routine = m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, n == 1 ? new object[] { value } : new object[0], null) as IEnumerator;
-					if (routine == null) break;
-					Coroutine co = StartCoroutine(routine);
-					if (co != null) co.methodName = methodName;
-					return co;
-				}
-			}
-			Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-			return null;
-		}
-
 		public void StopCoroutine(IEnumerator routine)
 		{
 			foreach (Coroutine co in HostLoop.coroutines)
 				if (co.owner == this && co.routine == routine) co.done = true;
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null && routine.owner == this) routine.done = true;
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine co in HostLoop.coroutines)
-				if (co.owner == this && co.methodName == methodName) co.done = true;
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in HostLoop.coroutines)
-				if (co.owner == this) co.done = true;
 		}
 
 		// ---- invoke ----
@@ -194,30 +155,10 @@ namespace UnityEngine
 			HostLoop.invokes.Add(new InvokeCall { owner = this, method = methodName, due = Time.time + Math.Max(0f, time), rate = rate });
 		}
 
-		public void CancelInvoke()
-		{
-			foreach (InvokeCall call in HostLoop.invokes)
-				if (call.owner == this) call.cancelled = true;
-		}
-
 		public void CancelInvoke(string methodName)
 		{
 			foreach (InvokeCall call in HostLoop.invokes)
 				if (call.owner == this && call.method == methodName) call.cancelled = true;
-		}
-
-		public bool IsInvoking()
-		{
-			foreach (InvokeCall call in HostLoop.invokes)
-				if (call.owner == this && !call.cancelled) return true;
-			return false;
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			foreach (InvokeCall call in HostLoop.invokes)
-				if (call.owner == this && !call.cancelled && call.method == methodName) return true;
-			return false;
 		}
 
 		public static void print(object message) { Debug.Log(message); }
@@ -225,7 +166,6 @@ namespace UnityEngine
 
 	public class UnityException : Exception
 	{
-		public UnityException() { }
 		public UnityException(string message) : base(message) { }
 	}
 }

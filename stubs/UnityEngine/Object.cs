@@ -21,8 +21,6 @@ namespace UnityEngine
 			set { objName = value; }
 		}
 
-		public int GetInstanceID() { return instanceId; }
-
 		public override string ToString() { return (name ?? "") + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return instanceId; }
@@ -86,8 +84,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public static Object[] FindObjectsOfType(Type type) { return new List<Object>(FindAll(type)).ToArray(); }
-
 		static IEnumerable<Object> FindAll(Type type)
 		{
 			foreach (GameObject go in HostLoop.objects.ToArray())
@@ -101,32 +97,14 @@ namespace UnityEngine
 
 		// ---- instantiate ----
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent, false); }
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
-
-		public static Object Instantiate(Object original) { return Clone(original, null, false, null, null); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			return Clone(original, null, false, position, rotation);
+			return Clone(original, position, rotation);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			return Clone(original, parent, true, position, rotation);
-		}
-
-		public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null, null); }
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Clone(original, parent, instantiateInWorldSpace, null, null);
-		}
-
-		static Object Clone(Object original, Transform parent, bool worldStays, Vector3? position, Quaternion? rotation)
+		static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject srcGo = original as GameObject;
@@ -143,17 +121,8 @@ namespace UnityEngine
 			GameObject root = CopyTree(srcGo, map);
 			root.name = srcGo.name + "(Clone)";
 			Transform t = root.transform;
-			if (parent != null)
-			{
-				t.SetParentRaw(parent);
-				if (!worldStays && position == null)
-				{
-					t.localPositionRaw = srcGo.transform.localPosition;
-				}
-			}
-			if (position != null) t.position = position.Value;
-			else if (parent == null || worldStays) t.position = srcGo.transform.position;
-			if (rotation != null) t.rotation = rotation.Value;
+			t.position = position;
+			t.rotation = rotation;
 
 			foreach (KeyValuePair<Object, Object> pair in map)
 				CopyFields(pair.Key, pair.Value, map);

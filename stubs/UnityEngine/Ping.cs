@@ -7,13 +7,11 @@ namespace UnityEngine
 {
 	public sealed class Ping : IDisposable
 	{
-		readonly string address;
 		readonly int roundTrip = -1;
 
 		/// Sends one echo request now (500 ms timeout).
 		public Ping(string address)
 		{
-			this.address = address;
 			try
 			{
 				using (System.Net.NetworkInformation.Ping p = new System.Net.NetworkInformation.Ping())
@@ -25,15 +23,8 @@ namespace UnityEngine
 			catch (Exception) { roundTrip = -1; }
 		}
 
-		public string ip { get { return address; } }
-
 		/// True once an answer came back.
 		public bool isDone { get { return roundTrip >= 0; } }
-
-		/// Round trip in ms, -1 when there was no answer.
-		public int time { get { return roundTrip; } }
-
-		public void DestroyPing() { }
 		public void Dispose() { }
 	}
 }

@@ -1,12 +1,8 @@
-// Stand-in for UnityEngine.SocialPlatforms: the scripts only import these namespaces.
-namespace UnityEngine.SocialPlatforms
-{
-	public interface ILeaderboard { string id { get; set; } }
-	public interface IAchievement { string id { get; set; } double percentCompleted { get; set; } }
-}
-
+// Stand-in for UnityEngine.SocialPlatforms: the scripts only import UnityEngine.SocialPlatforms and
+// UnityEngine.SocialPlatforms.Impl, so it holds nothing but this marker, which makes both namespaces exist.
 namespace UnityEngine.SocialPlatforms.Impl
 {
-	public class Leaderboard : ILeaderboard { public string id { get; set; } }
-	public class Achievement : IAchievement { public string id { get; set; } public double percentCompleted { get; set; } }
+	internal static class NamespaceMarker
+	{
+	}
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 		static float scaledTime, unscaled, delta, unscaledDelta, scale = 1f, fixedDelta = 0.02f;
 		static int frames;
 		internal static float fixedTime_;
-		internal static float levelLoadTime;
 
 		internal static float fixedTime { get { return fixedTime_; } set { fixedTime_ = value; } }
 
@@ -27,7 +26,6 @@ namespace UnityEngine
 			scale = 1f;
 			fixedDelta = 0.02f;
 			fixedTime_ = 0f;
-			levelLoadTime = 0f;
 			frames = 0;
 		}
 
@@ -37,7 +35,6 @@ namespace UnityEngine
 		public static float unscaledTime { get { return unscaled; } }
 		public static float unscaledDeltaTime { get { return unscaledDelta; } }
 		public static float realtimeSinceStartup { get { return unscaled; } }
-		public static float timeSinceLevelLoad { get { return scaledTime - levelLoadTime; } }
 		public static int frameCount { get { return frames; } }
 
 		public static float timeScale

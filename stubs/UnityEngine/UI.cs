@@ -1,7 +1,6 @@
-// Stand-in for UnityEngine.UI: graphics keep what they show (text, colour, sprite, fill);
-// Button/Toggle/Slider/Dropdown raise their events; clicks come from the host (onClick.Invoke()).
+// Stand-in for UnityEngine.UI: graphics keep what they show (text, colour, sprite);
+// Button/Toggle/Slider raise their events; clicks come from the host (onClick.Invoke()).
 using System;
-using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace UnityEngine.EventSystems
@@ -31,19 +30,12 @@ namespace UnityEngine.UI
 		public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
 		public int fontSize = 14;
 		public FontStyle fontStyle;
-		public bool resizeTextForBestFit;
-		public int resizeTextMinSize = 10;
 		public int resizeTextMaxSize = 40;
 	}
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
-
 		public Sprite sprite;
-		public Type type;
-		[SerializeField] float m_FillAmount = 1f;
-		public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
 	}
 
 	public class RawImage : MaskableGraphic
@@ -56,7 +48,6 @@ namespace UnityEngine.UI
 	public class Shadow : BaseMeshEffect
 	{
 		public Color effectColor = new Color(0f, 0f, 0f, 0.5f);
-		public Vector2 effectDistance = new Vector2(1f, -1f);
 	}
 
 	public class Outline : Shadow { }
@@ -120,35 +111,7 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Dropdown : Selectable
-	{
-		[Serializable] public class DropdownEvent : UnityEvent<int> { }
-
-		[Serializable]
-		public class OptionData
-		{
-			public string text;
-			public OptionData() { }
-			public OptionData(string text) { this.text = text; }
-		}
-
-		public List<OptionData> options = new List<OptionData>();
-		public DropdownEvent onValueChanged = new DropdownEvent();
-		[SerializeField] int m_Value;
-
-		/// Setting a new index raises onValueChanged.
-		public int value
-		{
-			get { return m_Value; }
-			set
-			{
-				int v = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1);
-				if (v == m_Value) return;
-				m_Value = v;
-				onValueChanged.Invoke(v);
-			}
-		}
-	}
+	public class Dropdown : Selectable { }
 
 	public class GraphicRaycaster : UIBehaviour { }
 }
