@@ -113,7 +113,7 @@ namespace SIS {
 				// the shop UI, and selected, because buying the bundle never goes through the
 				// "michael" case below, which handles only selection.
 				ShopManager.GetIAPItem("michael").Purchased(true);
-				ShowMessage(SufletJoc.copie.textPachetTurist + SufletJoc.copie.textPachetePrimite);
+				ShowMessage(SufletJoc.copie.textPachetTurist + " " + SufletJoc.copie.textPachetePrimite);
 				break;
 			case "pachet_silver":
 				DBManager.SetPlayerData("np_usturoi", new SimpleJSON.JSONData(np_usturoi+300));
@@ -127,7 +127,7 @@ namespace SIS {
 				DBManager.SetToPurchased("kate");
 				DBManager.SetToSelected("kate", true);
 				ShopManager.GetIAPItem("kate").Purchased(true);
-				ShowMessage(SufletJoc.copie.textPachetExplorator + SufletJoc.copie.textPachetePrimite);
+				ShowMessage(SufletJoc.copie.textPachetExplorator + " " + SufletJoc.copie.textPachetePrimite);
 				break;
 			// Restoring purchases only shows a confirmation here; the items restored are handled
 			// through their own ids.
