@@ -383,11 +383,11 @@ public class FinalNivel : MonoBehaviour
 
     /// <summary>
     /// The display counts from usturoiInCont to tinta over 2 seconds of unscaled time, so it still
-    /// runs if the game is paused. The funds are increased first, before the visual count.
+    /// runs if the game is paused. The funds are increased first, by what the count adds.
     /// </summary>
     IEnumerator AdaugaUsturoiInInventar(int tinta)
     {
-        DBManager.IncreaseFunds("usturoi", ustColectat);
+        DBManager.IncreaseFunds("usturoi", tinta - usturoiInCont);
 
         int start = usturoiInCont;
         float _durata = 2f;
@@ -477,7 +477,7 @@ public class FinalNivel : MonoBehaviour
 
         bonuOferitLuiKate = true;
 
-        StartCoroutine(AdaugaUsturoiInInventar(_ustRecompensa));
+        StartCoroutine(AdaugaUsturoiInInventar(usturoiInCont + _ustRecompensa));
 
         Invoke("RetrageBonus", 5f);
 
