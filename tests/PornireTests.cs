@@ -47,7 +47,8 @@ public class PornireTests : TestJoc
 		HostLoop.LoadLevelNow("_StartUP");
 	}
 
-	// Steps until the main menu loads and returns each loading message with the time it appeared.
+	// Steps until the main menu loads and returns each loading message with the time it appeared (and "popUp" if the
+	// terms pop-up showed).
 	List<string> MesajePanaLaMeniu()
 	{
 		List<string> mesaje = new List<string>();
@@ -56,6 +57,8 @@ public class PornireTests : TestJoc
 		while (Application.loadedLevelName != "_MainMenu" && Time.time - inceput < 10f)
 		{
 			HostLoop.Step();
+			if (start != null && start.popUpTermeniConditii.activeSelf && !mesaje.Contains("popUp"))
+				mesaje.Add("popUp");
 			if (start != null && start.textAfisareLog.text != ultimul)
 			{
 				ultimul = start.textAfisareLog.text;
