@@ -399,8 +399,8 @@ public class GUI_JUCATOR : MonoBehaviour {
 				icoArmeCurenta[3].gameObject.SetActive(false);
 				icoArmeCurenta[4].gameObject.SetActive(false);
                 icoArmeCurenta[5].gameObject.SetActive(false);
-                // Shows the count cached by the last ActualizeazaTextNumarProiectile call, not a
-                // live value.
+                // Shows the count cached by the last ActualizeazaTextNumarProiectile call;
+                // DeschideRucsac refreshes it first, so the open backpack shows the stock.
                 textNumarProiectileCurent.text = nrpu.ToString();
 
 					PlayerPrefs.SetInt("armaActuala" , _indexArma);				

@@ -64,6 +64,8 @@ public class GunmanController : MonoBehaviour {
 	float sfarsitSlide;
 	string animatieCurenta;
 	string animatieSetupArma;
+	// The skeleton that holds the weapon's setup pose.
+	SkeletonAnimation scheletCuArma;
 	string animatieFocArma;
 
 	// What the input gave this frame.
@@ -182,8 +184,10 @@ public class GunmanController : MonoBehaviour {
 		case ActionState.SLIDE: nume = slideAnimation; break;
 		default: nume = deathAnimation; repeta = false; break;
 		}
-		// The same animation is not restarted every frame. SelectiePersonaj may assign the
-		// skeleton after this component starts.
+		// SelectiePersonaj may assign the skeleton after this component starts: the weapon's pose
+		// moves to it. The same animation is not restarted every frame.
+		if (skeletonAnimation != scheletCuArma)
+			PuneArma();
 		if (nume == animatieCurenta || skeletonAnimation == null || string.IsNullOrEmpty(nume))
 			return;
 		skeletonAnimation.state.SetAnimation(0, nume, repeta);
@@ -203,10 +207,15 @@ public class GunmanController : MonoBehaviour {
 			animatieSetupArma = arma.setupAnim;
 			animatieFocArma = arma.fireAnim;
 			arma.Setup();
-			if (skeletonAnimation != null && !string.IsNullOrEmpty(animatieSetupArma))
-				skeletonAnimation.state.SetAnimation(1, animatieSetupArma, true);
+			PuneArma();
 			return;
 		}
+	}
+
+	void PuneArma () {
+		scheletCuArma = skeletonAnimation;
+		if (skeletonAnimation != null && !string.IsNullOrEmpty(animatieSetupArma))
+			skeletonAnimation.state.SetAnimation(1, animatieSetupArma, true);
 	}
 
 	public void JucatorulAMurit () {

@@ -57,6 +57,7 @@ public class Rucsac : MonoBehaviour
         _guiJucator.baraPuteri.gameObject.SetActive(false);
         _guiJucator.GetComponent<Pauza>().esteJucatorulInGamePlay = false;
         _guiJucator.ActualizeazaTextNumarProiectile();
+        _guiJucator.InteractiunePanouArme(PlayerPrefs.GetInt("armaActuala"));
     }
 
     public void InchideRucsac()

@@ -86,6 +86,9 @@ public class EroulTests : TestJoc
 			f.SetValue(s, putere);
 		}
 		Umple(s);
+		GunmanWeapon arma = Copil(p, "arma").AddComponent<GunmanWeapon>();
+		arma.setupAnim = "tine_arma";
+		arma.textNumarProiectile = arma.gameObject.AddComponent<Text>();
 		s.osEfectPicioareBaiat = "picior_baiat";
 		s.osEfectPicioareFata = "picior_fata";
 		p.AddComponent<StatisticaGAnalytics>();
@@ -98,7 +101,7 @@ public class EroulTests : TestJoc
 	}
 
 	// The player GUI with its pause screen and the "InControl" object (camera and touch manager).
-	static GUI_JUCATOR Gui()
+	internal static GUI_JUCATOR Gui()
 	{
 		GameObject inControl = new GameObject("InControl");
 		inControl.AddComponent<Camera>();
@@ -175,6 +178,8 @@ public class EroulTests : TestJoc
 			bool fata = erou != null;
 			Assert.Equal(skin, c.skeletonAnimation.skeleton.skin.name);
 			Assert.Same(fata ? s._avatarFETE : s._avatarBAIETI, c.skeletonAnimation);
+			// The weapon's pose is on the avatar shown, though the controller started first.
+			Assert.Equal("tine_arma", c.skeletonAnimation.state.GetCurrent(1).Animation.Name);
 			Assert.Same(fata ? s.putereScutFete : s.putereScutBaiat, s.putereScut.refPutere);
 			Assert.Equal(fata ? "SARITURA_FATA/Random" : "SARITURA_BAIAT/Random", c.jumpSound);
 			Assert.Equal(fata ? "HIT_FATA/Random" : "HIT_BAIAT/Random", s.GetComponent<SufletJucator>().suneteLovituri);
@@ -253,10 +258,13 @@ public class EroulTests : TestJoc
 		HostLoop.Run(0.1f);
 		Assert.Equal(12f, corp.velocity.y);
 
-		// Jump pressed and held in the air: no second jump, the fall slows to vitezaLevitare.
+		// The jump button touched and held in the air: no second jump, the fall slows to vitezaLevitare.
+		new GameObject("InControl").AddComponent<TouchManager>();
+		TouchButtonControl buton = new GameObject("Salt").AddComponent<TouchButtonControl>();
+		buton.target = salt;
 		c.transform.position = new Vector3(0f, 5f, 0f);
 		corp.velocity = new Vector2(8f, -5f);
-		salt.Hold(true);
+		buton.Hold(true);
 		HostLoop.Step();
 		Assert.Equal(-1f, corp.velocity.y);
 
@@ -431,7 +439,8 @@ public class EroulTests : TestJoc
 	public void RucsaculOpresteJoculSiIlReiaPrinPauza()
 	{
 		Date("np_usturoi", 42);
-		PlayerPrefs.SetInt("armaActuala", 3);
+		Date("np_foc", 6);
+		PlayerPrefs.SetInt("armaActuala", 4);
 		SufletJoc.copie.PuneOPiesa();
 		SufletJoc.copie.SaCanteMuzica();
 		GUI_JUCATOR g = Gui();
@@ -439,7 +448,7 @@ public class EroulTests : TestJoc
 		Button deschide = new GameObject("buton_rucsac").AddComponent<Button>();
 		deschide.onClick.AddListener(rucsac.DeschideRucsac);
 		HostLoop.Step();
-		Assert.Equal(new[] { false, false, false, true, false, false }, g.icoArmeCurenta.Take(6).Select(i => i.activeSelf));
+		Assert.Equal(new[] { false, false, false, false, true, false }, g.icoArmeCurenta.Take(6).Select(i => i.activeSelf));
 		g.baraPuteri.gameObject.SetActive(true);
 		g.TimpPuteri(5f);
 		SufletJoc.copie.ActualizareInventar();
@@ -453,6 +462,8 @@ public class EroulTests : TestJoc
 		Assert.False(g.baraPuteri.gameObject.activeSelf);
 		Assert.False(pauza.esteJucatorulInGamePlay);
 		Assert.Equal("42", g.textPUsturoi.text);
+		// The current weapon shows its stock, not the count cached when the level started.
+		Assert.Equal("6", g.textNumarProiectileCurent.text);
 
 		rucsac.InchideRucsac();
 		Assert.False(rucsac.gameObject.activeSelf);

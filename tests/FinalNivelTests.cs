@@ -298,7 +298,9 @@ public class FinalNivelTests : TestJoc
 		t.vlady = Cu<SkeletonAnimation>("Vlady", false);
 		t.animArataDreapta = "arata dreapta"; t.animArataStanga = "arata stanga";
 		t.cameraControl = Cu<Camera>("CameraControl");
+		Cu<TouchManager>("InControl");
 		t.butonSalt = Cu<TouchButtonControl>("Salt").gameObject;
+		t.butonSalt.GetComponent<TouchButtonControl>().target = InputManager.ActiveDevice.Action1;
 		t.butonSlide = Cu<TouchButtonControl>("Slide").gameObject;
 		t.butonFoc = Cu<TouchButtonControl>("Foc").gameObject;
 		t.panouSalt = Go("panouSalt", false); t.panouSaltDublu = Go("panouSaltDublu", false);
@@ -321,7 +323,15 @@ public class FinalNivelTests : TestJoc
 		return c;
 	}
 
-	static bool Atingeri(TutorialJoc t) { return t.butonSalt.GetComponent<TouchButtonControl>().enabled && t.butonSlide.GetComponent<TouchButtonControl>().enabled; }
+	// A tap on the jump button: whether the hero jumped.
+	static bool Sare(GameObject butonSalt, GunmanInput erou)
+	{
+		Rigidbody2D corp = erou.GetComponent<Rigidbody2D>();
+		corp.velocity = Vector2.zero;
+		butonSalt.GetComponent<TouchButtonControl>().Press();
+		HostLoop.Step();
+		return corp.velocity.y > 0f;
+	}
 
 	[Fact]
 	public void Tutorial_PasiiOpresEroul_DeschidPanoul_SiAmIntelesIlReporneste()
@@ -351,16 +361,16 @@ public class FinalNivelTests : TestJoc
 
 		Atinge(t, "foc", erou);
 		Assert.True(t.panouFoc.activeSelf && s.acestaEsteUnTutorial);
-		Assert.False(Atingeri(t));
+		Assert.False(Sare(t.butonSalt, erou));
 		Assert.Equal("arata stanga", t.vlady.AnimationName);
 		t.ACTIVEAZA_BTN_FOC();
-		Assert.True(t.butonFoc.activeSelf && t.butonSlide.activeSelf && Atingeri(t));
+		Assert.True(t.butonFoc.activeSelf && t.butonSlide.activeSelf && Sare(t.butonSalt, erou));
 		Assert.False(t.panouFoc.activeSelf);
 
 		Atinge(t, "magazin", erou);
 		Assert.Equal(200, Usturoi());
 		Assert.True(t.cinematicMagazin.activeSelf);
-		Assert.False(Muzica() || Atingeri(t));
+		Assert.False(Muzica() || Sare(t.butonSalt, erou));
 		Assert.Equal(new Vector3(211.31f, 0.43f, 0f), t.vladyArme.transform.position);
 		Assert.Equal("arata sus", t.vladyArme.AnimationName);
 
@@ -530,13 +540,13 @@ public class FinalNivelTests : TestJoc
 	{
 		Suflet();
 		GunmanInput erou = Erou();
-		// The player's GUI, kept inactive here: its own parts belong to another issue.
-		GameObject gui = Go("_GUI_JUCATOR", false);
-		GUI_JUCATOR gj = gui.AddComponent<GUI_JUCATOR>();
-		Pauza pauza = gui.AddComponent<Pauza>();
-		pauza.Incotrol = Cu<TouchManager>("InControl");
+		GUI_JUCATOR gj = EroulTests.Gui();
+		GameObject gui = gj.gameObject;
+		Pauza pauza = gj.GetComponent<Pauza>();
 		SistemPrezentare p = Prezentare(Tip.cimitir, 3);
 		DeclansatorCinematic d = Cinematic(p, erou, gj);
+		GameObject salt = Go("Salt");
+		salt.AddComponent<TouchButtonControl>().target = InputManager.ActiveDevice.Action1;
 		HostLoop.Step();
 
 		// Only the collider named ColliderJucator starts it.
@@ -545,7 +555,7 @@ public class FinalNivelTests : TestJoc
 		d.gameObject.SendMessage("OnTriggerEnter2D", erou.transform.Find("ColliderJucator").GetComponent<Collider2D>());
 		Pagina(p, 0);
 		Assert.True(p.gameObject.activeSelf);
-		Assert.False(pauza.Incotrol.enabled || d.cameraInControl.enabled || Muzica());
+		Assert.False(pauza.Incotrol.enabled || d.cameraInControl.enabled || Muzica() || Sare(salt, erou));
 		R(0.45f);
 		Assert.Equal(1f, erou.vitezaX);
 		R(0.1f);
@@ -553,7 +563,7 @@ public class FinalNivelTests : TestJoc
 
 		p.SKIP_CINEMATICS();
 		Assert.False(p.gameObject.activeSelf);
-		Assert.True(gui.activeSelf && pauza.Incotrol.enabled && d.cameraInControl.enabled && Muzica());
+		Assert.True(gui.activeSelf && pauza.Incotrol.enabled && d.cameraInControl.enabled && Muzica() && Sare(salt, erou));
 		Assert.Equal(1f, erou.vitezaX);
 	}
 

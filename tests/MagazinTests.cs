@@ -298,6 +298,12 @@ public class MagazinTests : TestJoc
 	public void ReclamaOmisaEsuataSiOferte()
 	{
 		ManagerReclame r = Reclama(false);
+		// No ad ready: the game stops for a frame, then goes on with nothing given.
+		Advertisement.HostReady = false;
+		r.AfisareReclama();
+		HostLoop.Run(1f);
+		Assert.Equal(1f, Time.timeScale);
+		Advertisement.HostReady = true;
 		foreach (ShowResult rezultat in new[] { ShowResult.Skipped, ShowResult.Failed })
 		{
 			Advertisement.HostResult = rezultat;

@@ -1,5 +1,5 @@
-// Stand-in for the Unity Ads service (UnityEngine.Advertisements): an ad is always ready, and a
-// shown ad ends one frame later with the result the host sets (default Finished).
+// Stand-in for the Unity Ads service (UnityEngine.Advertisements): an ad is ready as the host sets
+// (default ready), and a shown ad ends one frame later with the result the host sets (default Finished).
 // Nothing is shown or fetched.
 using System;
 
@@ -22,6 +22,7 @@ namespace UnityEngine.Advertisements
 	{
 		// Host settings
 		public static ShowResult HostResult = ShowResult.Finished;
+		public static bool HostReady = true;
 
 		/// <summary>True from Show until the ad ends.</summary>
 		public static bool isShowing { get; private set; }
@@ -31,13 +32,14 @@ namespace UnityEngine.Advertisements
 			HostLoop.OnReset += () =>
 			{
 				HostResult = ShowResult.Finished;
+				HostReady = true;
 				isShowing = false;
 			};
 		}
 
 		public static bool IsReady(string placementId)
 		{
-			return true;
+			return HostReady;
 		}
 
 		public static void Show(string placementId, ShowOptions options)

@@ -1,7 +1,7 @@
 // Stand-in for the InControl package: one plain input device that the host presses (no gamepad,
 // no touch screen). A control pressed with Press() is down in the next frame only; Hold(true) keeps
-// it down from the next frame until Hold(false). The touch manager and touch buttons only keep
-// their settings.
+// it down from the next frame until Hold(false). A touch button passes a host tap on to its control
+// only while it and the scene's touch manager are switched on.
 using System;
 using UnityEngine;
 
@@ -79,5 +79,27 @@ namespace InControl
 	/// <summary>A touch button of the game's controls.</summary>
 	public class TouchButtonControl : MonoBehaviour
 	{
+		/// <summary>The device control the button feeds, e.g. the device's Action1 for jump.</summary>
+		public InputControl target;
+
+		// A touch reaches the button only while it is shown and enabled, and the scene's touch
+		// manager is enabled with its controls on.
+		bool Reaches()
+		{
+			TouchManager manager = FindObjectOfType<TouchManager>();
+			return isActiveAndEnabled && manager != null && manager.enabled && manager.controlsEnabled;
+		}
+
+		/// <summary>Host: a tap on the button.</summary>
+		public void Press()
+		{
+			if (Reaches()) target.Press();
+		}
+
+		/// <summary>Host: a finger kept on the button (true) or lifted (false).</summary>
+		public void Hold(bool held)
+		{
+			if (!held || Reaches()) target.Hold(held);
+		}
 	}
 }
