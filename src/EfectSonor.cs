@@ -7,11 +7,14 @@ public class EfectSonor : MonoBehaviour
 	private float volumEfectSonor;
 
 
+	void Awake()
+	{
+		// Once per button, however often its panel opens.
+		GetComponent<Button>().onClick.AddListener (EfectSonorAcum);
+	}
+
 	void OnEnable()
 	{
-		// The listener is added again on each enable and never removed, so a button enabled twice
-		// plays the sound twice.
-		GetComponent<Button>().onClick.AddListener (EfectSonorAcum);
 		// Read on every enable; if "ves" was never saved the volume is 0.
 		volumEfectSonor = PlayerPrefs.GetFloat ("ves");
     }

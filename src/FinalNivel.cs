@@ -444,14 +444,14 @@ public class FinalNivel : MonoBehaviour
 
     public IEnumerator AfisareButoaneMeniu()
     {
-        // The menu and share buttons appear 4 seconds after the count ends. This also re-enables
-        // the video button even if Awake had hidden it.
+        // The menu and share buttons appear 4 seconds after the count ends; the video button
+        // stays hidden when replays are off, as Awake left it.
         yield return new WaitForSeconds(4f);
 
         btnAcasa.SetActive(true);
         btnRestart.SetActive(true);
         btnSelectieNivele.SetActive(true);
-        butonDistribuieEP.gameObject.SetActive(true);
+        butonDistribuieEP.gameObject.SetActive(optiuneEP != "videoOprit");
         butonDistribuieFB.gameObject.SetActive(true);
     }
 

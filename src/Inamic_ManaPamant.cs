@@ -31,9 +31,10 @@ public class Inamic_ManaPamant : MonoBehaviour {
 	IEnumerator AnimeazaMana()
 	{
 		yield return new WaitForSeconds(0.5f);
+		// Set before the name, which plays the animation with it, so the grab loops.
+		ska.loop = true;
 		ska.AnimationName = animAtac;
 		// Resets bones so the attack does not start from the last pose of the emerge animation.
 		ska.skeleton.SetToSetupPose();
-		ska.loop = true;
 	}
 }

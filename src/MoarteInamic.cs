@@ -126,8 +126,11 @@ public class MoarteInamic : MonoBehaviour {
 
 		//Moarte Inamic cu efect
 		//Objectul se activeaza din poolul cu Particule Cartoon FX
-		GameObject click = CFX_SpawnSystem.GetNextObject( efectMoarteInamic , true);  				    					
-		click.transform.position = gameObject.transform.position;
+		// The ghost and the holy light choose no effect: the bat is only taken away.
+		if (efectMoarteInamic != null) {
+			GameObject click = CFX_SpawnSystem.GetNextObject( efectMoarteInamic , true);  				    					
+			click.transform.position = gameObject.transform.position;
+		}
 
 		// The enemy is deactivated here rather than destroyed.
 		inamic.gameObject.SetActive (false);

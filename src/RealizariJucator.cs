@@ -523,8 +523,7 @@ public class RealizariJucator : MonoBehaviour {
     }
 
     /// <summary>
-    /// Wealth titles unlock the same achievement names used by the first three ranks in
-    /// SchimbaRank.
+    /// Wealth titles unlock the garlic-collected achievements, realizariUsturoiColectat 0 to 2.
     /// </summary>
     IEnumerator SchimbaRankEco(string tipRankEco)
     {
@@ -534,15 +533,15 @@ public class RealizariJucator : MonoBehaviour {
         {
             case "ModestPicker":
                 titluEconomic.text = SufletJoc.copie.RANK_MODEST;
-                SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement("achievement_tourist");
+                SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariUsturoiColectat[0]);
                 break;
             case "DedicatedWorker":
                 titluEconomic.text = SufletJoc.copie.RANK_DEDICAT;
-                SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement("achievement_survivior");
+                SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariUsturoiColectat[1]);
                 break;
             case "GarlicGourmet":
                 titluEconomic.text = SufletJoc.copie.RANK_GURMAND;
-                SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement("achievement_fighter");
+                SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariUsturoiColectat[2]);
                 break;
         }
     }

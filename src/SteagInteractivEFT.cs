@@ -13,6 +13,7 @@ public class SteagInteractivEFT : MonoBehaviour
         lilieci.GetComponent<ParticleSystem>().Play();
         AndroidGoogleAnalytics.Instance.SendEvent("MENIU", "INTERACTIUNE_STEAG", "STEAG FUTURAT");
         // The bats stop 4.5 seconds after the last wave starts.
+        CancelInvoke("OpresteLiliecii");
         Invoke("OpresteLiliecii", 4.5f);
     }
 

@@ -310,8 +310,8 @@ public class SufletJucator : MonoBehaviour {
 		}
 		else if(!potInvia)
 		{
-			// The handler is picked from the purchase state at call time. The success handler adds
-			// 20 to "invieri" and then unsubscribes itself.
+			// The handler is picked from the purchase state at call time. The IAPListener adds the
+			// 20 revives; the success handler refreshes the inventory and then unsubscribes itself.
 			SIS.IAPManager.PurchaseProduct("invieri");
 			if(SIS.DBManager.isPurchased("p_invieri")) {
 				SIS.IAPManager.purchaseSucceededEvent += AchizitieInvieriSucces;
@@ -328,7 +328,6 @@ public class SufletJucator : MonoBehaviour {
 	void AchizitieInvieriSucces (string _produs) {
 		if(_produs == "invieri")
 		{
-			SIS.DBManager.IncrementPlayerData("invieri",20);
 			SufletJoc.copie.ActualizareInventar();
 			SIS.IAPManager.purchaseSucceededEvent -= AchizitieInvieriSucces;
 			Debug.Log("AI CUMPARAT CU SUCCES: 10 INVIERI");

@@ -104,8 +104,9 @@ public class SuperPuteri : MonoBehaviour
     {
         SoundPalette.PlaySound("PUTERE_FOLOSESTE/Random", 1f, 1f, transform.position);
 
-        // This bonus is written back into the field, so it accumulates: with durataPutere 4 and
-        // valAbilitateJack 2, the first activation gives 6 and the next one 8.
+        // Each activation starts from the base: the bonuses below go into this local, so the
+        // field stays the base (with durataPutere 4 and valAbilitateJack 3, every activation starts at 7).
+        int durataPutere = this.durataPutere;
         if(SufletJoc.copie.abilitateActivaJack)
         {
             // Already included before the switch, so every case's duration below contains the
@@ -177,8 +178,6 @@ public class SuperPuteri : MonoBehaviour
 
                 StartCoroutine(OpresteSuperPuterea("magnet", _durataPutereMagnet));
                 break;
-            // Unlike Scut and Magnet, this adds durataDublaj into the field itself, so each Dublaj
-            // makes every later power last longer.
             case TipPutere.Dublaj:
                 // Dezactivez puterea jucatorului
                 GetComponent<GunmanController>().potFolosiSuperPuterea = false;
@@ -203,12 +202,11 @@ public class SuperPuteri : MonoBehaviour
                 // Opresc puterea dupa scurgere de timp
                 StartCoroutine(OpresteSuperPuterea("dublaj", durataPutere));
                 break;
-            // Uses durataScut, not its own duration value, so Fantoma lasts as long as Scut does.
             case TipPutere.Fantoma:
                 // Dezactivez puterea jucatorului
                 GetComponent<GunmanController>().potFolosiSuperPuterea = false;
                 // Ofer durata Power-up
-                int _durataPutereFantoma = durataPutere + SufletJoc.copie.durataScut;
+                int _durataPutereFantoma = durataPutere + SufletJoc.copie.durataFantoma;
 
                 // La activarea puterii primesc si punctajul aferent
                 SufletJoc.copie.PunctajCurent += punctaj;
@@ -241,12 +239,11 @@ public class SuperPuteri : MonoBehaviour
                 // Opresc puterea dupa scurgere de timp
                 StartCoroutine(OpresteSuperPuterea("fantoma", _durataPutereFantoma));
                 break;
-            // Vampirism also takes durataScut for its length.
             case TipPutere.Vampirism:
                 // Dezactivez puterea jucatorului
                 GetComponent<GunmanController>().potFolosiSuperPuterea = false;
                 // Modific durata puterii
-                int _durataPutereVampirism = durataPutere + SufletJoc.copie.durataScut;
+                int _durataPutereVampirism = durataPutere + SufletJoc.copie.durataVampirism;
 
                 // La activarea puterii primesc si punctajul aferent
                 SufletJoc.copie.PunctajCurent += punctaj;
@@ -269,8 +266,6 @@ public class SuperPuteri : MonoBehaviour
                 // Opresc puterea dupa scurgere de timp
                 StartCoroutine(OpresteSuperPuterea("vampirism", _durataPutereVampirism));
                 break;
-		    // Like Dublaj, durataLuminaSf is added into the field, so it persists into later
-		    // activations.
 		    case TipPutere.LuminaSfanta:
                 // Dezactivez puterea jucatorului
                 GetComponent<GunmanController>().potFolosiSuperPuterea = false;

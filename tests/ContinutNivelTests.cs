@@ -306,7 +306,7 @@ public class ContinutNivelTests : TestJoc
 		mana.SendMessage("OnTriggerEnter2D", Contact("jucator", "Player"));
 		Assert.Equal("iesire", ska.AnimationName);
 		HostLoop.Run(0.55f);
-		Assert.Equal(("atac", true), (ska.AnimationName, ska.loop));
+		Assert.Equal(("atac", true), (ska.AnimationName, ska.state.GetCurrent(0).Loop));
 
 		GameObject santinela = Obiect("santinela", null, 20f);
 		SpriteRenderer sprite = santinela.AddComponent<SpriteRenderer>();
@@ -370,14 +370,14 @@ public class ContinutNivelTests : TestJoc
 	public void Job6_MoarteInamic()
 	{
 		Nivel();
-		MoarteInamic Liliac(string proiectil, float x)
+		MoarteInamic Liliac(string proiectil, float x, string tag = "Proiectil")
 		{
 			GameObject go = Obiect("liliac", null, x);
 			go.AddComponent<BoxCollider2D>();
 			MoarteInamic mi = go.AddComponent<MoarteInamic>();
 			mi.inamic = go;
 			mi.efmFoc = HostLoop.CreatePrefab("flacari"); mi.efmApa = HostLoop.CreatePrefab("abur");
-			go.SendMessage("OnTriggerEnter2D", Contact(proiectil, "Proiectil"));
+			go.SendMessage("OnTriggerEnter2D", Contact(proiectil, tag));
 			return mi;
 		}
 		MoarteInamic foc = Liliac("trg_foc", 9f);
@@ -391,6 +391,11 @@ public class ContinutNivelTests : TestJoc
 		HostLoop.Run(0.35f);
 		Assert.Equal(new Vector3(3f, 0f, 0f), GameObject.Find("abur(Clone)").transform.position);
 		Assert.Equal((2, 30), (suflet.InamiciCurent, suflet.PunctajCurent));
+
+		// The ghost's touch chooses no death effect: the bat is only taken away.
+		MoarteInamic fantoma = Liliac("fantoma", 5f, "PFantoma");
+		HostLoop.Run(1.05f);
+		Assert.False(fantoma.gameObject.activeSelf || fantoma.GetComponent<BoxCollider2D>().enabled);
 	}
 
 	[Fact]

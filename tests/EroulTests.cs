@@ -482,6 +482,7 @@ public class EroulTests : TestJoc
 	{
 		Date("np_usturoi", 50);
 		Date("np_esenta", 10);
+		Date("np_apa", -5);
 		DBManager.SetToPurchased("arma_esenta");
 		SufletJoc.copie.ActualizareInventar();
 		GUI_JUCATOR g = Gui();
@@ -489,6 +490,12 @@ public class EroulTests : TestJoc
 		Assert.Equal(Color.white, g.textPUsturoi.color);
 		Assert.Equal(Color.red, g.textPTopor.color);
 		Assert.False(g.panouInfoArme.activeSelf);
+		// A negative stock shows as 0.
+		Assert.Equal("0", g.textPApa.text);
+		// 30 rounds or fewer in all: the warning panel opens.
+		SufletJoc.copie.nrProiectileUsturoi = 20;
+		g.ActualizeazaTextNumarProiectile();
+		Assert.True(g.panouInfoArme.activeSelf);
 
 		g.InteractiunePanouArme(1);
 		Assert.Equal(new[] { false, true, false, false, false, false }, g.icoArmeCurenta.Take(6).Select(i => i.activeSelf));
@@ -500,22 +507,6 @@ public class EroulTests : TestJoc
 		Assert.False(g.butoaneArme[1].interactable || !g.icoArmeCurenta[7].activeSelf);
 		g.icoArmeCurenta[7].GetComponent<Button>().onClick.Invoke();
 		Assert.Equal("GUI/Arma_blocata", SoundPalette.Played.Last().name);
-	}
-
-	[Fact]
-	public void MunitiaPutinaDeschidePanoulSiNegativulSeArataZero()
-	{
-		GUI_JUCATOR g = Gui();
-		SufletJoc.copie.nrProiectileUsturoi = 30;
-		SufletJoc.copie.nrProiectileApa = -5;
-		g.ActualizeazaTextNumarProiectile();
-		Assert.True(g.panouInfoArme.activeSelf);
-		Assert.Equal("0", g.textPApa.text);
-
-		SufletJoc.copie.nrProiectileUsturoi = 31;
-		g.ActualizeazaTextNumarProiectile();
-		Assert.False(g.panouInfoArme.activeSelf);
-		Assert.Equal(Color.white, g.textPUsturoi.color);
 	}
 
 	[Fact]

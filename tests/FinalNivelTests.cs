@@ -217,6 +217,7 @@ public class FinalNivelTests : TestJoc
 	public void EcranFinal_DeblocheazaArmaOData_BonusulLuiKate_SiRestart()
 	{
 		HostLoop.LoadLevelNow("The Dungeon 12");
+		PlayerPrefs.SetString("Reluare", "videoOprit");
 		Suflet(7, 1, 0, 100).abilitateActivaKate = true;
 		DBManager.SetFunds("usturoi", 100);
 		FinalNivel f = EcranFinal();
@@ -241,6 +242,9 @@ public class FinalNivelTests : TestJoc
 		Assert.Equal(new[] { "Loopeaza", "Retragere" }, f.bonusKate.GetComponent<Animator>().triggers);
 		Assert.Equal(2, f.panouInventar.GetComponent<Animator>().triggers.Count);
 		Assert.Equal(13, PlayerPrefs.GetInt("armaD"));
+		// Replays off: the menu came without the video button.
+		Assert.True(f.btnAcasa.activeSelf && Activ(f.butonDistribuieFB));
+		Assert.False(Activ(f.butonDistribuieEP));
 		Paraseste(f.RESTART_NIVEL, "The Dungeon 12");
 	}
 

@@ -334,7 +334,12 @@ public class MeniuTests : TestJoc
 		st.DistribuiePasaportStats("twitter");
 		HostLoop.Run(0.1f);
 		Assert.True(st.ecranEroare.activeSelf);
-		Assert.Equal("TWResult", st.textEroare.text);
+		Assert.False(st.mesajStatsPostatCuSucces.activeSelf);
+		tw.HostPostSucceeds = true;
+		st.DistribuiePasaportStats("twitter");
+		HostLoop.Run(0.1f);
+		Assert.Equal("Successfully posted to Twitter!", st.textMesajSPS.text);
+		Assert.True(st.mesajStatsPostatCuSucces.activeSelf);
 	}
 
 	[Fact]
@@ -372,7 +377,8 @@ public class MeniuTests : TestJoc
 		Assert.Equal("Vanator de monstri", r.titluRank.text);
 		Assert.Equal("Muncitor dedicat", r.titluEconomic.text);
 		var gp = GooglePlayManager.Instance.Achievements;
-		Assert.Equal(new[] { "achievement_slayer", "achievement_survivior" }, gp);
+		// The wealth title unlocks its garlic achievement, not a round rank's.
+		Assert.Equal(new[] { "achievement_slayer", "achievement_dedicated_worker" }, gp);
 		HostLoop.Run(2f);
 		Assert.Equal(new[] { "achievement_survivior", "achievement_dedicated_worker", "achievement_vampire_5000" }, gp.Skip(2).Distinct());
 	}
@@ -554,6 +560,9 @@ public class MeniuTests : TestJoc
 		Assert.True(lilieci.isPlaying);
 		Assert.InRange(steag.materialInteractiv.randomAcceleration.z, 2f, 4f);
 		Assert.Equal(new[] { "MENIU|INTERACTIUNE_STEAG|STEAG FUTURAT" }, AndroidGoogleAnalytics.Instance.Events);
+		// Waved again: the bats stop 4.5 s after the last wave.
+		HostLoop.Run(3f);
+		steag.FluturaSteag();
 		HostLoop.Run(4.4f);
 		Assert.True(lilieci.isPlaying);
 		HostLoop.Run(0.2f);

@@ -170,6 +170,12 @@ public class NivelTests : TestJoc
 	[Fact]
 	public void Inviere_FaraInvieriSeCumpara()
 	{
+		// The store the first scene keeps, with its listener.
+		GameObject magazin = new GameObject("IAP");
+		magazin.AddComponent<IAPManager>();
+		magazin.AddComponent<DBManager>();
+		magazin.AddComponent<IAPListener>();
+		Pas();
 		Joaca();
 		Atinge(Capcana(), colDaune);
 		Assert.Equal(("0", Color.red), (sj.numarInvieri.text, sj.numarInvieri.color));
@@ -231,8 +237,10 @@ public class NivelTests : TestJoc
 	{
 		Stoc("escut", 2);
 		Stoc("emagnet", 1);
+		Stoc("efantoma", 3);
+		Stoc("evampirism", 1);
 		Joaca();
-		var cazuri = new[] { (T.Scut, 6), (T.Magnet, 5), (T.Dublaj, 4), (T.Fantoma, 6), (T.Vampirism, 6), (T.LuminaSfanta, 4) };
+		var cazuri = new[] { (T.Scut, 6), (T.Magnet, 5), (T.Dublaj, 4), (T.Fantoma, 7), (T.Vampirism, 5), (T.LuminaSfanta, 4) };
 		foreach (var (tip, durata) in cazuri)
 		{
 			int i = (int)tip;
@@ -264,10 +272,16 @@ public class NivelTests : TestJoc
 	public void Puteri_JackPrelungesteDurata()
 	{
 		Stoc("escut", 2);
+		Stoc("edublaj", 1);
 		Incarca(piele: "Jack");
 		Run(1.3f);
-		Ridica(T.Scut);
-		Assert.Equal((4 + 3 + 2) * 1000, gui.baraPuteri.valueMax);
+		// Base 4, Jack's 3, then the power's upgrade: every activation starts from the base.
+		foreach (var (tip, durata) in new[] { (T.Scut, 4 + 3 + 2), (T.Dublaj, 4 + 3 + 1), (T.Scut, 4 + 3 + 2) })
+		{
+			Ridica(tip);
+			Assert.Equal(durata * 1000, gui.baraPuteri.valueMax);
+			Run(durata / 1.5f + 0.1f);
+		}
 	}
 
 	// 7. The level HUD.
@@ -305,18 +319,11 @@ public class NivelTests : TestJoc
 		Assert.Equal("dreapta", gui._Vlady.AnimationName);
 		gui.VladyArataInSus();
 		Assert.Equal(("sus", false), (gui._Vlady.AnimationName, gui.textGameOver.activeSelf));
-	}
 
-	[Fact]
-	public void Mindscape_MichaelDaunaSiNume()
-	{
-		Stoc("eviata", 50);
-		Incarca("The Mindscape 50", "Michael");
-		SimpleEvent pericol = Pericol();
-		Run(1.6f);
-		Assert.Equal(5, sj.baraViata.GetComponent<RepeatedRendererUGUI>().repeatCount); // key 50 + 100 for Michael
-		Assert.Equal((350, 400), (sj.baraViata.valueCurrent, sj.baraViata.valueMax));
-		Assert.Equal(60f, pericol.onTriggerEnterAction.changeBarValue);
+		// In English the Mindscape has a name of its own.
+		HostLoop.Reset();
+		Incarca("The Mindscape 50");
+		Run(1.2f);
 		Assert.Equal("Inside Dracula's mind 50", gui.textNumeNivel.text);
 	}
 

@@ -350,6 +350,9 @@ public class ServiciiTests : TestJoc
 		GameObject buton = Inactiv("btn_Play");
 		buton.AddComponent<Button>();
 		buton.AddComponent<EfectSonor>().numeSunet = "UI/click";
+		// Its panel opened twice: one click, one sound.
+		buton.SetActive(true);
+		buton.SetActive(false);
 		buton.SetActive(true);
 		buton.GetComponent<Button>().onClick.Invoke();
 		Assert.Equal(0.4f, SoundPalette.Played.Single().volume);
