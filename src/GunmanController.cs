@@ -64,9 +64,9 @@ public class GunmanController : MonoBehaviour {
 	float sfarsitSlide;
 	string animatieCurenta;
 	string animatieSetupArma;
+	string animatieFocArma;
 	// The skeleton that holds the weapon's setup pose.
 	SkeletonAnimation scheletCuArma;
-	string animatieFocArma;
 
 	// What the input gave this frame.
 	Vector2 miscare;
