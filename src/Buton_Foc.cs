@@ -59,9 +59,8 @@ public class Buton_Foc : MonoBehaviour {
 			SchimbaArma (tipArma);
 		}
 
-		// Volume for every shot sound. PlayerPrefs returns 0 when "ves" was never saved, which
-		// makes shots silent.
-		ves = PlayerPrefs.GetFloat ("ves");
+		// Volume for every shot sound; full volume until one is saved.
+		ves = PlayerPrefs.GetFloat ("ves", 1);
 	}
 
 	public void Tragere()

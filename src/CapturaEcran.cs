@@ -49,6 +49,8 @@ public class CapturaEcran : MonoBehaviour
 		
 		int width = Screen.width;
 		int height = Screen.height;
+		// The previous capture, if any, is freed before it is replaced.
+		Destroy(textura);
 		textura = new Texture2D(width, height, TextureFormat.RGB24, false);
 		textura.ReadPixels( new Rect(0, 0, width, height), 0, 0);
 		textura.Apply();

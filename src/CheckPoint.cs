@@ -33,7 +33,7 @@ public class CheckPoint : MonoBehaviour
 		// shows an unset message.
 		Invoke("InCeLimbaEsteJoul",3f);
 		// Volume for the checkpoint sound is read once per enable, from the "ves" key.
-		vefs = PlayerPrefs.GetFloat ("ves");
+		vefs = PlayerPrefs.GetFloat ("ves", 1);
 		
 	}
 	void OnTriggerEnter2D (Collider2D eticheta)

@@ -39,11 +39,10 @@ public class CutremurCamera : MonoBehaviour
 		{
 			Vector3 pozitieCamera = cameraPrincipala.transform.localPosition;
 
-			// Each offset falls in [-intensity, +0.5·intensity), e.g. 0.1 gives -0.1 to 0.05, so
-			// the camera drifts while shaking.
-			float x = Random.value * intensitate * 1.5f - intensitate;
-			float y = Random.value * intensitate * 1.5f - intensitate;
-			float z = Random.value * intensitate * 1.5f - intensitate;
+			// Each offset falls in [-intensity, +intensity), e.g. 0.1 gives -0.1 to 0.1.
+			float x = Random.value * intensitate * 2f - intensitate;
+			float y = Random.value * intensitate * 2f - intensitate;
+			float z = Random.value * intensitate * 2f - intensitate;
 
 			pozitieCamera.x += x;
 			pozitieCamera.y += y;

@@ -15,8 +15,8 @@ public class EfectSonor : MonoBehaviour
 
 	void OnEnable()
 	{
-		// Read on every enable; if "ves" was never saved the volume is 0.
-		volumEfectSonor = PlayerPrefs.GetFloat ("ves");
+		// Read on every enable; full volume until one is saved.
+		volumEfectSonor = PlayerPrefs.GetFloat ("ves", 1);
     }
 
 	void EfectSonorAcum()

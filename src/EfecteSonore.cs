@@ -44,9 +44,9 @@ public class EfecteSonore : MonoBehaviour {
 		_audio = GetComponent<AudioSource> ();
 
 		// Volumes are read once; later settings changes are not seen until reload, and unset keys
-		// read as 0.
-		vm = PlayerPrefs.GetFloat ("vm");
-		ves = PlayerPrefs.GetFloat ("ves");
+		// read as full volume.
+		vm = PlayerPrefs.GetFloat ("vm", 1);
+		ves = PlayerPrefs.GetFloat ("ves", 1);
 		Debug.Log ("Volum efecte sonore: " + ves + " ,volum muzica: " + vm);
 	}
 

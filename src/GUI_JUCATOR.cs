@@ -615,9 +615,8 @@ public class GUI_JUCATOR : MonoBehaviour {
 
 	void SunetEroareGUI()
 	{
-		// Uses the saved effects volume; an unset key reads as 0, so the sound is silent until a
-		// volume is saved.
-		float volEFXGui = PlayerPrefs.GetFloat("ves");
+		// Uses the saved effects volume; full volume until one is saved.
+		float volEFXGui = PlayerPrefs.GetFloat("ves", 1);
 		SoundPalette.PlaySound ("GUI/Arma_blocata" , volEFXGui , 1 , transform.position);
 	}
 	//---------------------------------------------------------

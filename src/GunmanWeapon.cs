@@ -69,8 +69,8 @@ public class GunmanWeapon : MonoBehaviour
 		// The check runs 0.5 s after Start, so armaD is already loaded. Until then clip and
 		// _proiectil keep their defaults.
 		Invoke ("VerificaNumarProiectile",0.5f);
-		// PlayerPrefs returns 0 when the key is missing, so effects play muted.
-		volumEfecteSonore = PlayerPrefs.GetFloat ("ves");
+		// Full volume until an effects volume is saved.
+		volumEfecteSonore = PlayerPrefs.GetFloat ("ves", 1);
 		
 		armaD = PlayerPrefs.GetInt("armaD");
 		

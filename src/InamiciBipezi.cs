@@ -74,7 +74,7 @@ public class InamiciBipezi : MonoBehaviour
 		
 		// Death sound volume is read once per enemy, so a settings change applies to enemies
 		// created afterwards.
-		volumEfecteSonore = PlayerPrefs.GetFloat("ves");
+		volumEfecteSonore = PlayerPrefs.GetFloat("ves", 1);
 	}
 	
 	void Start()

@@ -40,9 +40,9 @@ public class InregistrareReluari : MonoBehaviour {
     public void PornireInregistratre() 
     {
         recAfis.gameObject.SetActive(true);
-        // Color takes components from 0 to 1, so 255 and 50 are above range, while 0 is fully
+        // Color takes components from 0 to 1: white at 50 of 255 alpha, a faint tint; 0 is fully
         // transparent.
-        recAfis.GetComponent<RawImage>().color = new Color(255, 255, 255, 50);
+        recAfis.GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 50f / 255f);
         Everyplay.StartRecording();
         Everyplay.SetDisableSingleCoreDevices(true);
     }

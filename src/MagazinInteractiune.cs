@@ -42,7 +42,9 @@ public class MagazinInteractiune : MonoBehaviour
     public void Achizitionare()
     {
         // The pose is reset after the switch so no bone keeps a value from the previous animation.
-        // The same applies to the other switches.
+        // The same applies to the other switches. A pending idle reset from a tap is cancelled
+        // first, so it cannot cut the purchase short.
+        CancelInvoke("StareInitialaVanzatoare");
         ska.AnimationName = animApasaCasa;
         ska.skeleton.SetToSetupPose();
 

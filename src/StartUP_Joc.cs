@@ -173,6 +173,7 @@ public class StartUP_Joc : MonoBehaviour
     {
         popUpTermeniConditii.SetActive(false);
         PlayerPrefs.SetString("PrimulAccesInJoc", "TermeniSiConditii");
+        primaDataInJoc = false;
 
         // Stores 0 under "armaDeblocata" when the player first accepts.
         DBManager.SetPlayerData("armaDeblocata", new SimpleJSON.JSONData(0));

@@ -27,7 +27,7 @@ public class StatisticaGAnalytics : MonoBehaviour
     /// </summary>
     public void TrimiteTimpPetrecutInNivel()
     {
-        AndroidGoogleAnalytics.Instance.SendTiming(numeNivel, (long)Time.time);
+        AndroidGoogleAnalytics.Instance.SendTiming(numeNivel, (long)Time.timeSinceLevelLoad);
     }
 
     /// <summary>

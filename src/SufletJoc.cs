@@ -190,7 +190,7 @@ public class SufletJoc : MonoBehaviour {
 		// next. Keep this call before that one.
 		SeteazaLimbaJoc( limbaPrestabilita );
 
-		// If "vm" was never saved, GetFloat returns 0 and the music starts silent.
+		// If "vm" was never saved, the music starts at full volume.
 		ActualizeazaVolumSuneteSiMuzica ();
 
 		MesajeInFunctieDeLimba ();
@@ -282,7 +282,7 @@ public class SufletJoc : MonoBehaviour {
 
 	public void ActualizeazaVolumSuneteSiMuzica()
 	{
-		volum = PlayerPrefs.GetFloat ("vm");
+		volum = PlayerPrefs.GetFloat ("vm", 1.0f);
 		sursaAudio.volume = volum;
 	}
 
@@ -666,17 +666,17 @@ public class SufletJoc : MonoBehaviour {
 	public void ActualizareDateDePeGoogleCloud()
 	{
 		// PlayerPrefs "usturoi" replaces the shop balance outright, while "invieri" is added to
-		// the stored revive count.
+		// the stored revive count; a key never saved changes nothing.
 		int temp_Usturoi = PlayerPrefs.GetInt ("usturoi");
 
-		if (!string.IsNullOrEmpty (temp_Usturoi.ToString ())) {
+		if (PlayerPrefs.HasKey ("usturoi")) {
 
 			SIS.DBManager.SetFunds ("usturoi", temp_Usturoi);
 		}
 
 		int temp_Invieri = PlayerPrefs.GetInt ("invieri");
 
-		if (!string.IsNullOrEmpty (temp_Invieri.ToString ())) {
+		if (PlayerPrefs.HasKey ("invieri")) {
 
 			SIS.DBManager.IncrementPlayerData ("invieri", temp_Invieri);
 		}

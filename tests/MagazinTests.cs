@@ -100,6 +100,13 @@ public class MagazinTests : TestJoc
 		HostLoop.Run(0.1f);
 		Assert.True(m.raftUsturoi.activeSelf);
 		Assert.False(m.raftPuteri.activeSelf || m.raftArme.activeSelf || m.raftSkins.activeSelf || m.fundalSkinuri.activeSelf);
+
+		// an upgrade that completes once the shop is closed is still stored
+		Object.Destroy(shop.gameObject);
+		HostLoop.Step();
+		DBManager.SetFunds("usturoi", 140);
+		IAPManager.PurchaseProduct("scut");
+		Assert.Equal(1, Date("scutLvl"));
 	}
 
 	[Fact]
@@ -426,6 +433,8 @@ public class MagazinTests : TestJoc
 		Magazin();
 		DBManager.SetFunds("usturoi", 20);
 		DBManager.SetPlayerData("invieri", new JSONData(2));
+		suflet.ActualizareDateDePeGoogleCloud(); // nothing saved yet: the balance stays
+		Assert.Equal(20, Usturoi);
 		PlayerPrefs.SetInt("usturoi", 750);
 		PlayerPrefs.SetInt("invieri", 3);
 		suflet.ActualizareDateDePeGoogleCloud();

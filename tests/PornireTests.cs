@@ -160,6 +160,6 @@ public class PornireTests : TestJoc
 		HostLoop.Step();
 		Assert.Equal("en-US", PlayerPrefs.GetString("limbaJoc"));
 		Assert.Equal("Insufficient funds!", SufletJoc.copie.textBaniInsuficienti);
-		Assert.Equal(0f, SufletJoc.copie.GetComponent<AudioSource>().volume);
+		Assert.Equal(1f, SufletJoc.copie.GetComponent<AudioSource>().volume); // no volume saved yet: full
 	}
 }

@@ -159,9 +159,10 @@ public class ServiciiTests : TestJoc
 			os.DeUndeEsteJucatorul();
 			Assert.Equal(tara, os.taraJucator);
 		}
-		// a foreign code sends no tag and keeps the stored operator, and the player is abroad
+		// a foreign code sends no tag and keeps the stored operator, and the player is abroad, after the SIM check too
 		HostLoop.SimOperator = "310260";
 		os.gameObject.SendMessage("OperatorSIM");
+		os.VerificaSIM();
 		os.DeUndeEsteJucatorul();
 		Assert.Equal(5, OneSignal.Tags.Count);
 		Assert.Equal("NECUNOSCUT", PlayerPrefs.GetString("operatorTel"));
@@ -171,6 +172,7 @@ public class ServiciiTests : TestJoc
 	[Fact]
 	public void Analytics_TrimiteEcranulTimpulSiAchizitiaCuNivelulSiOperatorul()
 	{
+		HostLoop.Run(3f); // time spent before the level does not count
 		HostLoop.LoadLevelNow("The Red Lake 25");
 		PlayerPrefs.SetString("operatorTel", "ORANGE");
 		GameObject suflet = new GameObject("SufletJoc");
@@ -356,6 +358,18 @@ public class ServiciiTests : TestJoc
 		buton.SetActive(true);
 		buton.GetComponent<Button>().onClick.Invoke();
 		Assert.Equal(0.4f, SoundPalette.Played.Single().volume);
+
+		// no effects volume saved yet: effects and clicks play at full volume
+		HostLoop.Reset();
+		SoundPalette.Register("UI", new AudioClip("click", 0.2f));
+		sursa = new GameObject("EfecteSonore").AddComponent<EfecteSonore>().GetComponent<AudioSource>();
+		EfecteSonore.instant.Sunet("sUsturoi");
+		buton = new GameObject("btn_Play");
+		buton.AddComponent<Button>();
+		buton.AddComponent<EfectSonor>().numeSunet = "UI/click";
+		buton.GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(1f, sursa.oneShotVolumes.Single());
+		Assert.Equal(1f, SoundPalette.Played.Single().volume);
 	}
 
 	[Fact]

@@ -194,6 +194,7 @@ namespace AlvoLia
             if (premiuZilnic)
             {
                 StartCoroutine(TrimiteDenumirePremiuZilnic(_numeC));
+                premiuZilnic = false;
             }
 
             _audio.PlayOneShot(efectSonor);

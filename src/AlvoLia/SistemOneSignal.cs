@@ -84,9 +84,6 @@ namespace AlvoLia
 
 		public void VerificaSIM() // folosit pentru verificarea pozitiei / teritoriului
 		{
-			// Always tests the fixed code 22605 rather than the device SIM.
-			operatorTel = "22605";
-
 			if (operatorTel == "22603")
 			{
 				Debug.Log("<<<<<<<<<<<<<<OPERATOR SIM: " + operatorTel);

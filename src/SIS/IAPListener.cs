@@ -110,9 +110,9 @@ namespace SIS {
 				DBManager.SetToPurchased("michael");
 				DBManager.SetToSelected("michael", true);
 				// The bundle also unlocks a character. It is marked as purchased in storage and in
-				// the shop UI, and selected, because buying the bundle never goes through the
+				// the shop UI (when a shop is open), and selected, because buying the bundle never goes through the
 				// "michael" case below, which handles only selection.
-				ShopManager.GetIAPItem("michael").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("michael").Purchased(true);
 				ShowMessage(SufletJoc.copie.textPachetTurist + " " + SufletJoc.copie.textPachetePrimite);
 				break;
 			case "pachet_silver":
@@ -126,7 +126,7 @@ namespace SIS {
 				DBManager.SetPlayerData("caracter", new SimpleJSON.JSONData(skin+"kate"));
 				DBManager.SetToPurchased("kate");
 				DBManager.SetToSelected("kate", true);
-				ShopManager.GetIAPItem("kate").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("kate").Purchased(true);
 				ShowMessage(SufletJoc.copie.textPachetExplorator + " " + SufletJoc.copie.textPachetePrimite);
 				break;
 			// Restoring purchases only shows a confirmation here; the items restored are handled
@@ -136,10 +136,10 @@ namespace SIS {
 				break;
 				
 			case "viata":
-				// The first upgrade bar of the shared "viata" shop item advances by one step
-				// whatever tier was bought; every tier id updates this same bar, not a bar of its
-				// own.
-				ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
+				// With a shop open, the first upgrade bar of the shared "viata" shop item advances
+				// by one step whatever tier was bought; every tier id updates this same bar, not a
+				// bar of its own.
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
 				// The stored level is the field value plus the tier offset: the base id adds 1 and
 				// the _nN ids add N + 1, so with the field at 0, viata_n2 stores level 3.
 				DBManager.SetPlayerData("viataLvl", new SimpleJSON.JSONData(viataLvl+1));
@@ -154,28 +154,28 @@ namespace SIS {
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "viata_n1":
-				ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("viataLvl", new SimpleJSON.JSONData(viataLvl+2));
 				playerViataValue = DBManager.GetPlayerData("eviata").AsInt;
 				DBManager.IncrementPlayerData("eviata", 50);
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 720);
 				break;
 			case "viata_n2":
-				ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("viataLvl", new SimpleJSON.JSONData(viataLvl+3));
 				playerViataValue = DBManager.GetPlayerData("eviata").AsInt;
 				DBManager.IncrementPlayerData("eviata", 50);
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 1120);
 				break;
 			case "viata_n3":
-				ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("viataLvl", new SimpleJSON.JSONData(viataLvl+4));
 				playerViataValue = DBManager.GetPlayerData("eviata").AsInt;
 				DBManager.IncrementPlayerData("eviata", 50);
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 1470);
 				break;
 			case "viata_n4":
-				ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("viataLvl", new SimpleJSON.JSONData(viataLvl+5));
 				playerViataValue = DBManager.GetPlayerData("eviata").AsInt;
 				DBManager.IncrementPlayerData("eviata", 50);
@@ -186,8 +186,8 @@ namespace SIS {
 				// in the shop UI, so the shop shows the upgrade bar as full. The scut, magnet,
 				// dublaj, fantoma, vampirism and hollylight cases follow the same pattern.
 				DBManager.SetToPurchased("viata_n6");
-				ShopManager.GetIAPItem("viata_n6").Purchased(true);
-				ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("viata").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("viataLvl", new SimpleJSON.JSONData(viataLvl+6));
 				playerViataValue = DBManager.GetPlayerData("viata").AsInt;
 				DBManager.IncrementPlayerData("eviata", 50);
@@ -195,35 +195,35 @@ namespace SIS {
 				break;
 			
 			case "scut":
-				ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("scutLvl", new SimpleJSON.JSONData(scutLvl+1));
 				int playerScutValue = DBManager.GetPlayerData("escut").AsInt;
 				DBManager.SetPlayerData("escut", new SimpleJSON.JSONData(playerScutValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 140);
 				break;
 			case "scut_n1":
-				ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("scutLvl", new SimpleJSON.JSONData(scutLvl+2));
 				playerScutValue = DBManager.GetPlayerData("escut").AsInt;
 				DBManager.SetPlayerData("escut", new SimpleJSON.JSONData(playerScutValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 245);
 				break;
 			case "scut_n2":
-				ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("scutLvl", new SimpleJSON.JSONData(scutLvl+3));
 				playerScutValue = DBManager.GetPlayerData("escut").AsInt;
 				DBManager.SetPlayerData("escut", new SimpleJSON.JSONData(playerScutValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "scut_n3":
-				ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("scutLvl", new SimpleJSON.JSONData(scutLvl+4));
 				playerScutValue = DBManager.GetPlayerData("escut").AsInt;
 				DBManager.SetPlayerData("escut", new SimpleJSON.JSONData(playerScutValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 455);
 				break;
 			case "scut_n4":
-				ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("scutLvl", new SimpleJSON.JSONData(scutLvl+5));
 				playerScutValue = DBManager.GetPlayerData("escut").AsInt;
 				DBManager.SetPlayerData("escut", new SimpleJSON.JSONData(playerScutValue+1));
@@ -231,8 +231,8 @@ namespace SIS {
 				break;
 			case "scut_n5":
 				DBManager.SetToPurchased("scut_n6");
-				ShopManager.GetIAPItem("scut_n6").Purchased(true);
-				ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("scut").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("scutLvl", new SimpleJSON.JSONData(scutLvl+6));
 				playerScutValue = DBManager.GetPlayerData("escut").AsInt;
 				DBManager.SetPlayerData("escut", new SimpleJSON.JSONData(playerScutValue+1));
@@ -241,35 +241,35 @@ namespace SIS {
 				break;
 				
 			case "magnet":
-				ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("magnetLvl", new SimpleJSON.JSONData(magnetLvl+1));
 				int playerMagnetValue = DBManager.GetPlayerData("emagnet").AsInt;
 				DBManager.SetPlayerData("emagnet", new SimpleJSON.JSONData(playerMagnetValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 140);
 				break;
 			case "magnet_n1":
-				ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("magnetLvl", new SimpleJSON.JSONData(magnetLvl+2));
 				playerMagnetValue = DBManager.GetPlayerData("emagnet").AsInt;
 				DBManager.SetPlayerData("emagnet", new SimpleJSON.JSONData(playerMagnetValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 245);
 				break;
 			case "magnet_n2":
-				ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("magnetLvl", new SimpleJSON.JSONData(magnetLvl+3));
 				playerMagnetValue = DBManager.GetPlayerData("emagnet").AsInt;
 				DBManager.SetPlayerData("emagnet", new SimpleJSON.JSONData(playerMagnetValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "magnet_n3":
-				ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("magnetLvl", new SimpleJSON.JSONData(magnetLvl+4));
 				playerMagnetValue = DBManager.GetPlayerData("emagnet").AsInt;
 				DBManager.SetPlayerData("emagnet", new SimpleJSON.JSONData(playerMagnetValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 455);
 				break;
 			case "magnet_n4":
-				ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("magnetLvl", new SimpleJSON.JSONData(magnetLvl+5));
 				playerMagnetValue = DBManager.GetPlayerData("emagnet").AsInt;
 				DBManager.SetPlayerData("emagnet", new SimpleJSON.JSONData(playerMagnetValue+1));
@@ -277,43 +277,43 @@ namespace SIS {
 				break;
 			case "magnet_n5":
 				DBManager.SetToPurchased("magnet_n6");
-				ShopManager.GetIAPItem("magnet_n6").Purchased(true);
-				ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("magnet").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("magnetLvl", new SimpleJSON.JSONData(magnetLvl+6));
 				playerMagnetValue = DBManager.GetPlayerData("emagnet").AsInt;
 				DBManager.SetPlayerData("emagnet", new SimpleJSON.JSONData(playerMagnetValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 700);
 				break;
 			case "dublaj":
-				ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("dublajLvl", new SimpleJSON.JSONData(dublajLvl+1));
 				int playerDublajValue = DBManager.GetPlayerData("edublaj").AsInt;
 				DBManager.SetPlayerData("edublaj", new SimpleJSON.JSONData(playerDublajValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "dublaj_n1":
-				ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("dublajLvl", new SimpleJSON.JSONData(dublajLvl+2));
 				playerDublajValue = DBManager.GetPlayerData("edublaj").AsInt;
 				DBManager.SetPlayerData("edublaj", new SimpleJSON.JSONData(playerDublajValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 770);
 				break;
 			case "dublaj_n2":
-				ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("dublajLvl", new SimpleJSON.JSONData(dublajLvl+3));
 				playerDublajValue = DBManager.GetPlayerData("edublaj").AsInt;
 				DBManager.SetPlayerData("edublaj", new SimpleJSON.JSONData(playerDublajValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 1120);
 				break;
 			case "dublaj_n3":
-				ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("dublajLvl", new SimpleJSON.JSONData(dublajLvl+4));
 				playerDublajValue = DBManager.GetPlayerData("edublaj").AsInt;
 				DBManager.SetPlayerData("edublaj", new SimpleJSON.JSONData(playerDublajValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 1470);
 				break;
 			case "dublaj_n4":
-				ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("dublajLvl", new SimpleJSON.JSONData(dublajLvl+5));
 				playerDublajValue = DBManager.GetPlayerData("edublaj").AsInt;
 				DBManager.SetPlayerData("edublaj", new SimpleJSON.JSONData(playerDublajValue+1));
@@ -321,8 +321,8 @@ namespace SIS {
 				break;
 			case "dublaj_n5":
 				DBManager.SetToPurchased("dublaj_n6");
-				ShopManager.GetIAPItem("dublaj_n6").Purchased(true);
-				ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("dublaj").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("dublajLvl", new SimpleJSON.JSONData(dublajLvl+6));
 				playerDublajValue = DBManager.GetPlayerData("edublaj").AsInt;
 				DBManager.SetPlayerData("edublaj", new SimpleJSON.JSONData(playerDublajValue+1));
@@ -330,35 +330,35 @@ namespace SIS {
 				break;
 				
 			case "fantoma":
-				ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("fantomaLvl", new SimpleJSON.JSONData(fantomaLvl+1));
 				int playerFantomaValue = DBManager.GetPlayerData("efantoma").AsInt;
 				DBManager.SetPlayerData("efantoma", new SimpleJSON.JSONData(playerFantomaValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 140);
 				break;
 			case "fantoma_n1":
-				ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("fantomaLvl", new SimpleJSON.JSONData(fantomaLvl+2));
 				playerFantomaValue = DBManager.GetPlayerData("efantoma").AsInt;
 				DBManager.SetPlayerData("efantoma", new SimpleJSON.JSONData(playerFantomaValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 245);
 				break;
 			case "fantoma_n2":
-				ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("fantomaLvl", new SimpleJSON.JSONData(fantomaLvl+3));
 				playerFantomaValue = DBManager.GetPlayerData("efantoma").AsInt;
 				DBManager.SetPlayerData("efantoma", new SimpleJSON.JSONData(playerFantomaValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "fantoma_n3":
-				ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("fantomaLvl", new SimpleJSON.JSONData(fantomaLvl+4));
 				playerFantomaValue = DBManager.GetPlayerData("efantoma").AsInt;
 				DBManager.SetPlayerData("efantoma", new SimpleJSON.JSONData(playerFantomaValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 455);
 				break;
 			case "fantoma_n4":
-				ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("fantomaLvl", new SimpleJSON.JSONData(fantomaLvl+5));
 				playerFantomaValue = DBManager.GetPlayerData("efantoma").AsInt;
 				DBManager.SetPlayerData("efantoma", new SimpleJSON.JSONData(playerFantomaValue+1));
@@ -366,8 +366,8 @@ namespace SIS {
 				break;
 			case "fantoma_n5":
 				DBManager.SetToPurchased("fantoma_n6");
-				ShopManager.GetIAPItem("fantoma_n6").Purchased(true);
-				ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("fantoma").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("fantomaLvl", new SimpleJSON.JSONData(fantomaLvl+6));
 				playerFantomaValue = DBManager.GetPlayerData("efantoma").AsInt;
 				DBManager.SetPlayerData("efantoma", new SimpleJSON.JSONData(playerFantomaValue+1));
@@ -375,35 +375,35 @@ namespace SIS {
 				break;
 				
 			case "vampirism":
-				ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("vampirismLvl", new SimpleJSON.JSONData(vampirismLvl+1));
 				int playerVampirismValue = DBManager.GetPlayerData("evampirism").AsInt;
 				DBManager.SetPlayerData("evampirism", new SimpleJSON.JSONData(playerVampirismValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 140);
 				break;
 			case "vampirism_n1":
-				ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("vampirismLvl", new SimpleJSON.JSONData(vampirismLvl+2));
 				playerVampirismValue = DBManager.GetPlayerData("evampirism").AsInt;
 				DBManager.SetPlayerData("evampirism", new SimpleJSON.JSONData(playerVampirismValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 245);
 				break;
 			case "vampirism_n2":
-				ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("vampirismLvl", new SimpleJSON.JSONData(vampirismLvl+3));
 				playerVampirismValue = DBManager.GetPlayerData("evampirism").AsInt;
 				DBManager.SetPlayerData("evampirism", new SimpleJSON.JSONData(playerVampirismValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "vampirism_n3":
-				ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("vampirismLvl", new SimpleJSON.JSONData(vampirismLvl+4));
 				playerVampirismValue = DBManager.GetPlayerData("evampirism").AsInt;
 				DBManager.SetPlayerData("evampirism", new SimpleJSON.JSONData(playerVampirismValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 455);
 				break;
 			case "vampirism_n4":
-				ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("vampirismLvl", new SimpleJSON.JSONData(vampirismLvl+5));
 				playerVampirismValue = DBManager.GetPlayerData("evampirism").AsInt;
 				DBManager.SetPlayerData("evampirism", new SimpleJSON.JSONData(playerVampirismValue+1));
@@ -411,8 +411,8 @@ namespace SIS {
 				break;
 			case "vampirism_n5":
 				DBManager.SetToPurchased("vampirism_n6");
-				ShopManager.GetIAPItem("vampirism_n6").Purchased(true);
-				ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("vampirism").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("vampirismLvl", new SimpleJSON.JSONData(vampirismLvl+6));
 				playerVampirismValue = DBManager.GetPlayerData("evampirism").AsInt;
 				DBManager.SetPlayerData("evampirism", new SimpleJSON.JSONData(playerVampirismValue+1));
@@ -420,35 +420,35 @@ namespace SIS {
 				break;
 				
 			case "hollylight":
-				ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("luminasfLvl", new SimpleJSON.JSONData(luminasfLvl+1));
 				int playerLuminasfValue = DBManager.GetPlayerData("eluminasfanta").AsInt;
 				DBManager.SetPlayerData("eluminasfanta", new SimpleJSON.JSONData(playerLuminasfValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 140);
 				break;
 			case "hollylight_n1":
-				ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("luminasfLvl", new SimpleJSON.JSONData(luminasfLvl+2));
 				playerLuminasfValue = DBManager.GetPlayerData("eluminasfanta").AsInt;
 				DBManager.SetPlayerData("eluminasfanta", new SimpleJSON.JSONData(playerLuminasfValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 245);
 				break;
 			case "hollylight_n2":
-				ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("luminasfLvl", new SimpleJSON.JSONData(luminasfLvl+3));
 				playerLuminasfValue = DBManager.GetPlayerData("eluminasfanta").AsInt;
 				DBManager.SetPlayerData("eluminasfanta", new SimpleJSON.JSONData(playerLuminasfValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 350);
 				break;
 			case "hollylight_n3":
-				ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("luminasfLvl", new SimpleJSON.JSONData(luminasfLvl+4));
 				playerLuminasfValue = DBManager.GetPlayerData("eluminasfanta").AsInt;
 				DBManager.SetPlayerData("eluminasfanta", new SimpleJSON.JSONData(playerLuminasfValue+1));
 				PlayerPrefs.SetInt("UsturoiCheltuit", PlayerPrefs.GetInt("UsturoiCheltuit", 0) + 455);
 				break;
 			case "hollylight_n4":
-				ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("luminasfLvl", new SimpleJSON.JSONData(luminasfLvl+5));
 				playerLuminasfValue = DBManager.GetPlayerData("eluminasfanta").AsInt;
 				DBManager.SetPlayerData("eluminasfanta", new SimpleJSON.JSONData(playerLuminasfValue+1));
@@ -456,8 +456,8 @@ namespace SIS {
 				break;
 			case "hollylight_n5":
 				DBManager.SetToPurchased("hollylight_n6");
-				ShopManager.GetIAPItem("hollylight_n6").Purchased(true);
-				ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight_n6").Purchased(true);
+				if (ShopManager.GetInstance()) ShopManager.GetIAPItem("hollylight").baraUpgrade[0].value++;
 				DBManager.SetPlayerData("luminasfLvl", new SimpleJSON.JSONData(luminasfLvl+6));
 				playerLuminasfValue = DBManager.GetPlayerData("eluminasfanta").AsInt;
 				DBManager.SetPlayerData("eluminasfanta", new SimpleJSON.JSONData(playerLuminasfValue+1));
@@ -562,7 +562,7 @@ namespace SIS {
 		/// Resets the like item so the shop offers the like action again.
 		/// </summary>
 		private void LikePeFBFalse() {
-			ShopManager.GetIAPItem("like_fb").Purchased(false);
+			if (ShopManager.GetInstance()) ShopManager.GetIAPItem("like_fb").Purchased(false);
 		}
 		
 		/// <summary>

@@ -229,6 +229,7 @@ namespace UnityEngine
 				if (!go.destroyed && go.transform.parent == null && !go.dontDestroy)
 					GameObject.DestroyNow(go);
 			loadedLevelName = name;
+			Time.LevelLoaded();
 			if (!sceneOrder.Contains(name)) sceneOrder.Add(name);
 			Action build;
 			if (scenes.TryGetValue(name, out build) && build != null)

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float scaledTime, unscaled, delta, unscaledDelta, scale = 1f, fixedDelta = 0.02f;
+		static float scaledTime, unscaled, delta, unscaledDelta, scale = 1f, fixedDelta = 0.02f, levelLoadTime;
 		static int frames;
 		internal static float fixedTime_;
 
@@ -26,10 +26,14 @@ namespace UnityEngine
 			scale = 1f;
 			fixedDelta = 0.02f;
 			fixedTime_ = 0f;
+			levelLoadTime = 0f;
 			frames = 0;
 		}
 
+		internal static void LevelLoaded() { levelLoadTime = scaledTime; }
+
 		public static float time { get { return HostLoop.inFixedUpdate ? fixedTime_ : scaledTime; } }
+		public static float timeSinceLevelLoad { get { return scaledTime - levelLoadTime; } }
 		public static float deltaTime { get { return HostLoop.inFixedUpdate ? fixedDelta : delta; } }
 		public static float fixedDeltaTime { get { return fixedDelta; } set { fixedDelta = Math.Max(0.0001f, value); } }
 		public static float unscaledTime { get { return unscaled; } }
