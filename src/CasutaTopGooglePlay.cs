@@ -12,7 +12,7 @@ public class CasutaTopGooglePlay : MonoBehaviour
     {
         // Each box gets its own copy of the material, so changing one avatar's material does not
         // change the shared asset or the other boxes.
-        avatar.GetComponent<Renderer>().material = new Material(avatar.GetComponent<Renderer>().material);
+        avatar.material = new Material(avatar.material);
 
     }
 
@@ -25,6 +25,6 @@ public class CasutaTopGooglePlay : MonoBehaviour
         loc.text = string.Empty;
         punctaj.text = string.Empty;
         numeJucator.text = string.Empty;
-        avatar.GetComponent<Renderer>().enabled = false;
+        avatar.enabled = false;
     }
 }

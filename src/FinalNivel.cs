@@ -121,8 +121,8 @@ public class FinalNivel : MonoBehaviour
         }
 
 
-        // Each of these handlers unsubscribes itself after it first runs, so each reward triggers
-        // at most once per subscription.
+        // Each of these handlers unsubscribes itself once it has done its work, and OnDestroy
+        // releases those still subscribed when the screen is left.
         Everyplay.UploadDidComplete += UploadDidCompleteDelegate;
 
         Everyplay.WasClosed += ModulEveryPlayInchis;
@@ -164,6 +164,13 @@ public class FinalNivel : MonoBehaviour
                 }
             }
         }
+    }
+
+    void OnDestroy()
+    {
+        Everyplay.UploadDidComplete -= UploadDidCompleteDelegate;
+        Everyplay.WasClosed -= ModulEveryPlayInchis;
+        SPFacebook.OnPostingCompleteAction -= CapturaEcranPostataCuSucces;
     }
 
     public void MergiLaNivelul(string nivel)      // se va apela din fereastra de final, atunci cand se apasa pe unul din butoane

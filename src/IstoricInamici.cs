@@ -99,6 +99,7 @@ public class IstoricInamici : MonoBehaviour {
 	private Button _buton;
 	private GameObject _etichetaNou;
 	private bool _deblocat;
+	private IEnumerator _animatiiVlady;
 	/// <summary>
 	/// Index of the selected weapon entry, set by NumarArma. Zero is read as entry 16 in
 	/// SchimbaArma.
@@ -1055,9 +1056,11 @@ public class IstoricInamici : MonoBehaviour {
 				puterePersonaj.gameObject.SetActive(false);
 				viataPersonaj.gameObject.SetActive(false);
 				SoundPalette.PlaySound("MENIU/snd_slide");
-				// Starts an endless idle-cycling loop. Each selection of Vlady starts another one,
-				// and nothing in this class stops them.
-				StartCoroutine (AnimatiiIDLEVLADY ());
+				// Starts an endless idle-cycling loop. A new selection of Vlady stops the one
+				// started before, so only one runs.
+				if (_animatiiVlady != null) StopCoroutine (_animatiiVlady);
+				_animatiiVlady = AnimatiiIDLEVLADY ();
+				StartCoroutine (_animatiiVlady);
 			} 
 			break;
 			

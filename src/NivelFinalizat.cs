@@ -33,13 +33,16 @@ public class NivelFinalizat : MonoBehaviour
 
     public GameObject cameraP;
 
+    private bool nivelTerminat;
+
     void OnTriggerEnter2D(Collider2D o)
     {
         // The player can touch this through several colliders, so any of these names or tags
-        // counts.
-        if (o.gameObject.tag == "Player" || o.name == "ColliderDaune" || o.name == "_Jucator" ||
-            o.name == "ColliderJucator" || o.tag == "_Suflet_")
+        // counts, and only the first of them ends the level.
+        if (!nivelTerminat && (o.gameObject.tag == "Player" || o.name == "ColliderDaune" || o.name == "_Jucator" ||
+            o.name == "ColliderJucator" || o.tag == "_Suflet_"))
         {
+            nivelTerminat = true;
             GetComponent<AudioSource>().PlayOneShot(sunetFelicitari, .9f);
 
             StartCoroutine(TrageManivelaVlady());
@@ -88,8 +91,7 @@ public class NivelFinalizat : MonoBehaviour
                 MadLevelProfile.SetLevelCompleted(MadLevel.currentLevelName, true);
             }
 
-            // These are added, not assigned. Every time this block runs, it adds the run's values
-            // to the totals again.
+            // These are added, not assigned, once per level exit.
             PlayerPrefs.SetInt("UsturoiTotal", PlayerPrefs.GetInt("UsturoiTotal", 0) + SufletJoc.copie.UsturoiCurent);
             PlayerPrefs.SetInt("PaginiTotal", PlayerPrefs.GetInt("PaginiTotal", 0) + SufletJoc.copie.paginiCurente);
             PlayerPrefs.SetInt("InamiciTotal", PlayerPrefs.GetInt("InamiciTotal", 0) + SufletJoc.copie.InamiciCurent);
@@ -127,7 +129,7 @@ public class NivelFinalizat : MonoBehaviour
             _Vlady.state.SetAnimation(1, animatieSuparat, true);
         }
 
-        if (SufletJoc.copie.PunctajCurent >= 2000)
+        if (SufletJoc.copie.PunctajCurent >= 1000)
         {
             _Vlady.state.SetAnimation(1, animatieNeutru, true);
         }

@@ -114,8 +114,8 @@ public class RealizariJucator : MonoBehaviour {
     {
         tj = PlayerPrefs.GetInt("TotalJucat");
    
-        // Ranges leave gaps: 400 to 499 matches no branch, so rank keeps its previous value, or
-        // null on first call.
+        // From 10 rounds up every count matches one branch; below 10 rank keeps its previous
+        // value, or null on first call.
         if (tj >=10 && tj <=100)
         {
             rank = "Tourist";
@@ -131,7 +131,7 @@ public class RealizariJucator : MonoBehaviour {
             rank = "Fighter";
         }
         else
-        if (tj >= 300 && tj <= 399)
+        if (tj >= 300 && tj <= 499)
         {
             rank = "Veteran";
         }
@@ -267,22 +267,23 @@ public class RealizariJucator : MonoBehaviour {
     /// </summary>
     private void OferaRealizariRundeJucate(int _valRundeJucate)
     {
-        // Bands exclude their upper end, so exactly 999, 1499, 2499 and 2999 match nothing here.
-        if (_valRundeJucate >= 500 && _valRundeJucate < 999)
+        // Bands end just below the next threshold: 500 to 999, 1000 to 1499, 1500 to 2499 and
+        // 2500 to 2999.
+        if (_valRundeJucate >= 500 && _valRundeJucate <= 999)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariRundeJucate[0]);
         }
 
-        if (_valRundeJucate >= 1000 && _valRundeJucate < 1499)
+        if (_valRundeJucate >= 1000 && _valRundeJucate <= 1499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariRundeJucate[1]);
         }
 
-        if (_valRundeJucate >= 1500 && _valRundeJucate < 2499)
+        if (_valRundeJucate >= 1500 && _valRundeJucate <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariRundeJucate[2]);
         }
-        if (_valRundeJucate >= 2500 && _valRundeJucate < 2999)
+        if (_valRundeJucate >= 2500 && _valRundeJucate <= 2999)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariRundeJucate[3]);
         }
@@ -314,12 +315,12 @@ public class RealizariJucator : MonoBehaviour {
     }
 
     /// <summary>
-    /// Counts from 1500 to 2499 match no band and unlock nothing; the same gap exists in every
-    /// kill-count method below.
+    /// Bands are inclusive here, and in every kill-count method below: 500 to 2499, 2500 to 4999,
+    /// and 5000 up.
     /// </summary>
     private void OferaRealizariVampiriEliminati(int _valVampiriEliminati)
     {
-        if (_valVampiriEliminati >= 500 && _valVampiriEliminati <= 1499)
+        if (_valVampiriEliminati >= 500 && _valVampiriEliminati <= 2499)
         {
             Debug.Log("AM OFERIT REALIZAREA: " + _valVampiriEliminati + realizariVampiriEliminati[0]);
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariVampiriEliminati[0]);
@@ -340,7 +341,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariMoroiEliminati(int _valMoroiEliminati)
     {
-        if (_valMoroiEliminati >= 500 && _valMoroiEliminati <= 1499)
+        if (_valMoroiEliminati >= 500 && _valMoroiEliminati <= 2499)
         {
             Debug.Log("AM OFERIT REALIZAREA: " + _valMoroiEliminati + realizariMoroiEliminati[0]);
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariMoroiEliminati[0]);
@@ -361,7 +362,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariOgreEliminati(int _valOgreEliminati)
     {
-        if (_valOgreEliminati >= 500 && _valOgreEliminati <= 1499)
+        if (_valOgreEliminati >= 500 && _valOgreEliminati <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariOgreEliminati[0]);
         }
@@ -380,7 +381,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariOakEliminati(int _valOakEliminati)
     {
-        if (_valOakEliminati >= 500 && _valOakEliminati <= 1499)
+        if (_valOakEliminati >= 500 && _valOakEliminati <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariOakEliminati[0]);
         }
@@ -399,7 +400,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariStrigoiEliminati(int _valStrigoiEliminati)
     {
-        if (_valStrigoiEliminati >= 500 && _valStrigoiEliminati <= 1499)
+        if (_valStrigoiEliminati >= 500 && _valStrigoiEliminati <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariStrigoiEliminati[0]);
         }
@@ -418,7 +419,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariSperietoriEliminate(int _valSperietoriEliminate)
     {
-        if (_valSperietoriEliminate >= 500 && _valSperietoriEliminate <= 1499)
+        if (_valSperietoriEliminate >= 500 && _valSperietoriEliminate <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariSperietoriEliminate[0]);
         }
@@ -436,7 +437,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariVarcolaciEliminati(int _valVarcolaciEliminate)
     {
-        if (_valVarcolaciEliminate >= 500 && _valVarcolaciEliminate <= 1499)
+        if (_valVarcolaciEliminate >= 500 && _valVarcolaciEliminate <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariVarcolaciEliminati[0]);
         }
@@ -454,7 +455,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariSolomonariEliminati(int _valSolomonariEliminate)
     {
-        if (_valSolomonariEliminate >= 500 && _valSolomonariEliminate <= 1499)
+        if (_valSolomonariEliminate >= 500 && _valSolomonariEliminate <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariSolomonariEliminati[0]);
         }
@@ -472,7 +473,7 @@ public class RealizariJucator : MonoBehaviour {
 
     private void OferaRealizariDemoniEliminati(int _valDemoniEliminate)
     {
-        if (_valDemoniEliminate >= 500 && _valDemoniEliminate <= 1499)
+        if (_valDemoniEliminate >= 500 && _valDemoniEliminate <= 2499)
         {
             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievement(realizariDemoniEliminati[0]);
         }

@@ -74,6 +74,8 @@ public class SistemPrezentare : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
+        imagineAfisata.gameObject.SetActive(true);
+        butonDreapta.gameObject.SetActive(true);
         imagineAfisata.sprite = elementePrezentare[0].sprite;
 
         AfiseazaTextul();

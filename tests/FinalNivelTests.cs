@@ -122,6 +122,8 @@ public class FinalNivelTests : TestJoc
 		HostLoop.Step();
 
 		n.gameObject.SendMessage("OnTriggerEnter2D", erou.GetComponent<Collider2D>());
+		// The hero's second collider in the same exit adds nothing again.
+		n.gameObject.SendMessage("OnTriggerEnter2D", erou.transform.Find("ColliderJucator").GetComponent<Collider2D>());
 		Assert.True(MadLevelProfile.GetLevelBoolean(Nivel, "star_2") && MadLevelProfile.IsLevelCompleted(Nivel));
 		Assert.False(MadLevelProfile.GetLevelBoolean(Nivel, "star_3") || MadLevelProfile.IsLevelLocked(Nivel));
 		Assert.Equal(new[] { 140, 2, 7, 2500 }, new[] { "UsturoiTotal", "PaginiTotal", "InamiciTotal", "PunctajTotal" }.Select(k => PlayerPrefs.GetInt(k)));
@@ -162,6 +164,8 @@ public class FinalNivelTests : TestJoc
 
 		// A later run without pages locks the level again but keeps the stars already earned.
 		s.paginiCurente = 0; s.PunctajCurent = 6000;
+		n = Iesire(erou);
+		HostLoop.Step();
 		n.gameObject.SendMessage("OnTriggerEnter2D", c);
 		Assert.True(MadLevelProfile.IsLevelLocked(Nivel) && MadLevelProfile.GetLevelBoolean(Nivel, "star_3"));
 		Assert.False(MadLevelProfile.IsLevelCompleted(Nivel));
@@ -169,11 +173,13 @@ public class FinalNivelTests : TestJoc
 		R(1.4f);
 		Assert.Equal("fericit", Vlady(n));
 
-		// 1000 to 1999 matches no reaction: Vlady stays on the pointing animation.
+		// 1000 to 1999: neutral.
 		s.PunctajCurent = 1500;
+		n = Iesire(erou);
+		HostLoop.Step();
 		n.gameObject.SendMessage("OnTriggerEnter2D", c);
 		R(1.4f);
-		Assert.Equal("arata", Vlady(n));
+		Assert.Equal("neutru", Vlady(n));
 	}
 
 	[Fact]
@@ -246,6 +252,10 @@ public class FinalNivelTests : TestJoc
 		Assert.True(f.btnAcasa.activeSelf && Activ(f.butonDistribuieFB));
 		Assert.False(Activ(f.butonDistribuieEP));
 		Paraseste(f.RESTART_NIVEL, "The Dungeon 12");
+		// Left without sharing: a later video window reaches nothing of this screen.
+		Everyplay.ShowSharingModal();
+		HostLoop.Step();
+		Assert.Equal(0, PlayerPrefs.GetInt("VDistribuite"));
 	}
 
 	[Fact]
@@ -517,6 +527,11 @@ public class FinalNivelTests : TestJoc
 		Assert.Equal(0, p.filaCurenta);
 		Assert.False(p.panouMagazin.activeSelf || Activ(p.texteCinematics[2]));
 		Assert.True(Muzica() && t.sageataArma.activeSelf && t.ecranBlocaj.activeSelf);
+		// Shown again later: the image and the right button are back.
+		p.gameObject.SetActive(false);
+		p.gameObject.SetActive(true);
+		Pagina(p, 0);
+		Assert.True(Activ(p.imagineAfisata) && Activ(p.butonDreapta));
 
 		// The intro's skip goes straight to the hero choice.
 		SistemPrezentare intro = Prezentare(Tip.intro, 1, true);

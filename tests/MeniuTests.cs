@@ -311,6 +311,12 @@ public class MeniuTests : TestJoc
 	{
 		Suflet();
 		var st = Statistica();
+		// The loading screen is not in the frame the shared image is taken from.
+		st.ecranIncarcare.SetActive(false);
+		st.DistribuieStatistica();
+		Assert.False(st.ecranIncarcare.activeSelf);
+		HostLoop.Step();
+		Assert.Single(AndroidSocialGate.Shares);
 		var fb = SPFacebook.Instance;
 		fb.HostCanLogin = true;
 		st.DistribuiePasaportStats("facebook");
@@ -390,12 +396,12 @@ public class MeniuTests : TestJoc
 		var r = suflet.GetComponent<RealizariJucator>();
 		Umple(r);
 		PlayerPrefs.SetInt("TotalJucat", 1200);
-		PlayerPrefs.SetInt("schelet", 2000); // between the 500 and 2500 bands
+		PlayerPrefs.SetInt("schelet", 2000); // still in the 500 band, up to 2499
 		PlayerPrefs.SetInt("draclia", 600);  // ends the check at the first threshold
 		suflet.OferaRealizareDacaEsteCazul();
 		HostLoop.Run(3.1f);
 		var gp = GooglePlayManager.Instance.Achievements;
-		Assert.Equal(new[] { "achievement_survivior", "achievement_demon_500" }, gp);
+		Assert.Equal(new[] { "achievement_survivior", "achievement_moroi_500", "achievement_demon_500" }, gp);
 
 		PlayerPrefs.SetInt("TotalJucat", 5);
 		r.VerificaSiSchimbaRank();
@@ -403,7 +409,7 @@ public class MeniuTests : TestJoc
 		Assert.Equal("Tourist", r.titluRank.text);
 		Assert.Equal("Modest Picker", r.titluEconomic.text);
 		HostLoop.Run(1.1f);
-		Assert.Equal(2, gp.Count);
+		Assert.Equal(3, gp.Count);
 	}
 
 	[Fact]
@@ -504,13 +510,12 @@ public class MeniuTests : TestJoc
 		var c = go.AddComponent<CasutaTopGooglePlay>();
 		Umple(c);
 		c.loc.text = "1"; c.punctaj.text = "900"; c.numeJucator.text = "Radu";
-		var r = c.avatar.gameObject.AddComponent<Renderer>();
-		var comun = r.material;
+		var comun = c.avatar.material;
 		go.SetActive(true);
-		Assert.NotSame(comun, r.material);
+		Assert.NotSame(comun, c.avatar.material);
 		c.Disable();
 		Assert.Equal("", c.loc.text + c.punctaj.text + c.numeJucator.text);
-		Assert.False(r.enabled);
+		Assert.False(c.avatar.enabled);
 	}
 
 	static MadText Sfat(string cheie, string text)

@@ -97,20 +97,19 @@ namespace AlvoLia
 		
 		private IEnumerator  DistribuieStatsAndroid()
 		{
-			ecranIncarcare.gameObject.SetActive(true);
-			
 			// ReadPixels must run after the frame is rendered, otherwise it reads an incomplete
 			// back buffer.
 			yield return new WaitForEndOfFrame();
 			
 			int width = Screen.width;
 			int height = Screen.height;
-			// RGB24 drops alpha; the texture is sized to the full screen, so the loading screen
-			// turned on above may appear in the capture.
+			// RGB24 drops alpha; the texture is sized to the full screen. The loading screen is
+			// turned on only after the capture, so it is not in the image.
 			Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
 			// Read screen contents into the texture
 			tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 			tex.Apply();
+			ecranIncarcare.gameObject.SetActive(true);
 			
 			AndroidSocialGate.StartShareIntent("Statistics", "My progress in Escape from Transylvania", tex, string.Empty);
 			// The texture is destroyed straight after the share intent starts, so the share call
@@ -239,8 +238,8 @@ namespace AlvoLia
 					// The waiting screen turns on half a second after the post starts.
 					Invoke ("AfisareEcranAsteptare", 0.5f);
 					SA_Singleton<SPFacebook>.Instance.PostImage(TEXT_SHARE, captura);
-					// The handler is added on every post but removed only on success, so after a
-					// failure a later post calls it more than once.
+					// The handler is added on every post and removed once the post completes, or
+					// when the screen is destroyed.
 					SPFacebook.OnPostingCompleteAction += PostatPeFacebook;
 				}
 				else
@@ -271,6 +270,7 @@ namespace AlvoLia
 		
 		void PostatPeFacebook(FB_PostResult rezultat)
 		{
+			CancelInvoke("AfisareEcranAsteptare");
 			//face afisarile:
 			//ecran incarcare:
 			if (rezultat.IsSucceeded)
@@ -290,12 +290,14 @@ namespace AlvoLia
 				textEroare.text = mesajIesire;
 				//istoriu:
 				ecranEroare.SetActive(true);
+				SPFacebook.OnPostingCompleteAction -= PostatPeFacebook;
 			}
 		}//end of PostatPeFacebook
 		
 		
 		void PostatpeTwitter(TWResult rezultat)
 		{
+			CancelInvoke("AfisareEcranAsteptare");
 			//face afisarile:
 			//ecran incarcare:
 			if (rezultat.IsSucceeded)
@@ -315,6 +317,7 @@ namespace AlvoLia
 				textEroare.text = mesajIesire;
 				//istoriu:
 				ecranEroare.SetActive(true);
+				SA_Singleton<AndroidTwitterManager>.Instance.OnPostingCompleteAction -= PostatpeTwitter;
 			}
 		}//end of PostatpeTwitter
 		
@@ -335,6 +338,11 @@ namespace AlvoLia
 		{
 			ecranIncarcare.SetActive(true);
 		}//end of AfisareEcranAsteptare
+		
+		void OnDestroy()
+		{
+			SPFacebook.OnPostingCompleteAction -= PostatPeFacebook;
+		}//end of OnDestroy
 		
 		#endregion
 	}//end of StatisticaJucator

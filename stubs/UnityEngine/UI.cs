@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI: graphics keep what they show (text, colour, sprite);
+// Stand-in for UnityEngine.UI: graphics keep what they show (text, colour, sprite, material);
 // Button/Toggle/Slider raise their events; clicks come from the host (onClick.Invoke()).
 using System;
 using UnityEngine.Events;
@@ -17,6 +17,9 @@ namespace UnityEngine.UI
 	{
 		[SerializeField] protected Color m_Color = Color.white;
 		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+		[SerializeField] protected Material m_Material;
+		/// The graphic's material (a default one is made on first use).
+		public virtual Material material { get { if (m_Material == null) m_Material = new Material { name = "Default UI Material" }; return m_Material; } set { m_Material = value; } }
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
 		/// Takes the target colour at once (no fading here).
 		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { m_Color = targetColor; }
