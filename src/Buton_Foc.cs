@@ -86,10 +86,10 @@ public class Buton_Foc : MonoBehaviour {
 			arme [5].icoArma.GetComponent<Image>().color = Color.black;
 			PlayerPrefs.SetString ("armaAleasa", "a_usturoi");
 			// rataFoc is the minimum gap in seconds between shots. urmFoc is the earliest
-			// Time.time at which the next shot may fire, so resetting it to 2 blocks shooting
-			// during the first two seconds of play.
+			// Time.time at which the next shot may fire, so keeping it at 2 or later blocks shooting
+			// during the first two seconds of play, and a shot's wait is not cut short by a switch.
 			rataFoc = 0.5f;
-			urmFoc = 2f;
+			urmFoc = Mathf.Max(urmFoc, 2f);
 				numarProiectile = DBManager.GetPlayerData("np_usturoi").AsInt;
 				// The bar's maximum is reset to the current stock on every switch, so a full bar
 				// means whatever remains, not a fixed capacity.
@@ -112,7 +112,7 @@ public class Buton_Foc : MonoBehaviour {
 			arme [5].icoArma.GetComponent<Image>().color = Color.black;
 			PlayerPrefs.SetString ("armaAleasa", "a_topor");
 			rataFoc = 0.3f;
-			urmFoc = 1f;
+			urmFoc = Mathf.Max(urmFoc, 1f);
 				numarProiectile = DBManager.GetPlayerData("np_esenta").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
@@ -131,7 +131,7 @@ public class Buton_Foc : MonoBehaviour {
 			arme [5].icoArma.GetComponent<Image>().color = Color.black;
 			PlayerPrefs.SetString ("armaAleasa", "a_sageti");
 			rataFoc = 0.1f;
-			urmFoc = 1f;
+			urmFoc = Mathf.Max(urmFoc, 1f);
 				numarProiectile = DBManager.GetPlayerData("np_taruse").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
@@ -149,7 +149,7 @@ public class Buton_Foc : MonoBehaviour {
 			arme [5].icoArma.GetComponent<Image>().color = Color.black;
 			PlayerPrefs.SetString ("armaAleasa", "a_argint");
 			rataFoc = 0.1f;
-			urmFoc = 1f;
+			urmFoc = Mathf.Max(urmFoc, 1f);
 				numarProiectile = DBManager.GetPlayerData("np_argint").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
@@ -167,7 +167,7 @@ public class Buton_Foc : MonoBehaviour {
 			arme [5].icoArma.GetComponent<Image>().color = Color.black;
 			PlayerPrefs.SetString ("armaAleasa", "a_foc");
 			rataFoc = 0.3f;
-			urmFoc = 1f;
+			urmFoc = Mathf.Max(urmFoc, 1f);
 				numarProiectile = DBManager.GetPlayerData("np_foc").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
@@ -185,7 +185,7 @@ public class Buton_Foc : MonoBehaviour {
                 arme[5].icoArma.GetComponent<Image>().color = Color.white;
                 PlayerPrefs.SetString("armaAleasa", "a_apa");
                 rataFoc = 0.3f;
-                urmFoc = 1f;
+                urmFoc = Mathf.Max(urmFoc, 1f);
 				numarProiectile = DBManager.GetPlayerData("np_apa").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				baraVal.GetComponent<EnergyBar>().valueMax = numarProiectile;
@@ -200,7 +200,7 @@ public class Buton_Foc : MonoBehaviour {
 
 	/// <summary>
 	/// Each frame, at most one of the six blocks below fires, picked by comparing proiectil with
-	/// the prefab in arme. A shot needs a trigger press this frame and Time.time past urmFoc.
+	/// the prefab in arme. A shot needs trage (a trigger press or Tragere) and Time.time past urmFoc.
 	/// </summary>
 	void Update () {
 		//Aici se integreaza tasta de fire cu sistemul Axe joystick
@@ -212,24 +212,22 @@ public class Buton_Foc : MonoBehaviour {
 			trage = true;
 		}
 
-		if (InControl.InputManager.ActiveDevice.RightTrigger.WasPressed && trage &&
+		if (trage &&
 		    Time.time > urmFoc && proiectil == arme [0].arma) {
 			urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
 			Instantiate (proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource> ().PlayOneShot (efectSonor, ves);
 
-				// The count is read before it is decremented, so the bar shows the value one shot
-				// behind the store. For example, with 3 stored, the shot leaves 2 in the store but
-				// the bar reads 3.
-				numarProiectile = DBManager.GetPlayerData("np_usturoi").AsInt;
-
+				// The count is read after it is decremented, so the bar shows what is left in the store.
 				DBManager.IncrementPlayerData("np_usturoi", -1);
+
+				numarProiectile = DBManager.GetPlayerData("np_usturoi").AsInt;
 
 				baraVal.GetComponent<EnergyBar> ().valueCurrent = numarProiectile;
 
 				SufletJoc.copie.ActualizareInventar ();
 
-				// The usturoi weapon never runs out. When the pre-shot count was 0 or less, 10 is
+				// The usturoi weapon never runs out. When the count left is 0 or less, 10 is
 				// added back to the store.
 				if (numarProiectile <= 0) {
 					int cantitatee = DBManager.GetPlayerData ("np_usturoi").AsInt;
@@ -237,17 +235,17 @@ public class Buton_Foc : MonoBehaviour {
 				}
         }
 
-        if (InControl.InputManager.ActiveDevice.RightTrigger.WasPressed && trage &&
+        if (trage &&
         Time.time > urmFoc && proiectil == arme[1].arma)
         {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource> ().PlayOneShot (efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_esenta").AsInt;
-				DBManager.IncrementPlayerData("np_esenta", -1);
+			DBManager.IncrementPlayerData("np_esenta", -1);
+				numarProiectile = DBManager.GetPlayerData("np_esenta").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
-				// Other weapons fall back to usturoi once the pre-shot count is 0 or less, and
+				// Other weapons fall back to usturoi once the count left is 0 or less, and
 				// their stored count is then forced to 0 by multiplying by zero.
 				if (numarProiectile <= 0)
 				{
@@ -259,14 +257,14 @@ public class Buton_Foc : MonoBehaviour {
 				}
         }
 
-        if (InControl.InputManager.ActiveDevice.RightTrigger.WasPressed && trage &&
+        if (trage &&
         Time.time > urmFoc && proiectil == arme[2].arma)
         {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource> ().PlayOneShot (efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_taruse").AsInt;
-				DBManager.IncrementPlayerData("np_taruse", -1);
+			DBManager.IncrementPlayerData("np_taruse", -1);
+				numarProiectile = DBManager.GetPlayerData("np_taruse").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
 				if (numarProiectile <= 0)
@@ -277,14 +275,14 @@ public class Buton_Foc : MonoBehaviour {
 				}
         }
 
-        if (InControl.InputManager.ActiveDevice.RightTrigger.WasPressed && trage &&
+        if (trage &&
         Time.time > urmFoc && proiectil == arme[3].arma)
         {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource> ().PlayOneShot (efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_argint").AsInt;
-				DBManager.IncrementPlayerData("np_argint", -1);
+			DBManager.IncrementPlayerData("np_argint", -1);
+				numarProiectile = DBManager.GetPlayerData("np_argint").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
 
@@ -296,14 +294,14 @@ public class Buton_Foc : MonoBehaviour {
 				}
         }
 
-        if (InControl.InputManager.ActiveDevice.RightTrigger.WasPressed && trage &&
+        if (trage &&
         Time.time > urmFoc && proiectil == arme[4].arma)
         {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource>().PlayOneShot(efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_foc").AsInt;
-				DBManager.IncrementPlayerData("np_foc", -1);
+			DBManager.IncrementPlayerData("np_foc", -1);
+				numarProiectile = DBManager.GetPlayerData("np_foc").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
 				if (numarProiectile <= 0)
@@ -314,14 +312,14 @@ public class Buton_Foc : MonoBehaviour {
 				}
         }
 
-        if (InControl.InputManager.ActiveDevice.RightTrigger.WasPressed && trage &&
+        if (trage &&
         Time.time > urmFoc && proiectil == arme[5].arma)
         {
             urmFoc = Time.time + rataFoc; //Timp cat dureaza cadenta de foc a armei
             Instantiate(proiectil, punctProiectil.position, punctProiectil.rotation);
 			GetComponent<AudioSource>().PlayOneShot(efectSonor, ves);
-			numarProiectile = DBManager.GetPlayerData("np_apa").AsInt;
-				DBManager.IncrementPlayerData("np_apa", -1);
+			DBManager.IncrementPlayerData("np_apa", -1);
+				numarProiectile = DBManager.GetPlayerData("np_apa").AsInt;
 				baraVal.GetComponent<EnergyBar>().valueCurrent = numarProiectile;
 				SufletJoc.copie.ActualizareInventar();
 				if (numarProiectile <= 0)

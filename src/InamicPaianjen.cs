@@ -32,6 +32,8 @@ public class InamicPaianjen : MonoBehaviour
 	private float distanta;
 	private int numaraProiectilele;
 	private Quaternion pirueta180;
+	private IEnumerator scuipa;
+	private bool lovit;
 	
 	public float _putereTragere = 20f;
 	public int   limitaProiectile = 6;
@@ -85,14 +87,15 @@ public class InamicPaianjen : MonoBehaviour
 				
 				ska.AnimationName = animScuipa;
 				paianjen.isKinematic = false;
-				StartCoroutine(ScuipaVenin());
+				StartCoroutine(scuipa = ScuipaVenin());
 			}
 			
-			// Inside this range the spider turns away and is deactivated 5 seconds later; Invoke
-			// is queued again on every frame this holds.
+			// Inside this range the spit just started is stopped, which leaves atac set, so the
+			// spider spits no more; it turns away and is deactivated 5 seconds later. With no spit
+			// started, Invoke is queued again on every frame this holds.
 			if(distanta <= 65f)
 			{
-				StopCoroutine(ScuipaVenin());
+				if(scuipa != null){StopCoroutine(scuipa);}
 				transform.rotation = pirueta180;
 				Invoke("OprestePaianjenul",5f);
 			}
@@ -117,7 +120,7 @@ public class InamicPaianjen : MonoBehaviour
 		
 	void OprestePaianjenul()
 	{
-		StopCoroutine(ScuipaVenin());
+		if(scuipa != null){StopCoroutine(scuipa);}
 		paianjen.gameObject.SetActive(false);
 		panza.gameObject.SetActive(false);
 	}
@@ -131,8 +134,9 @@ public class InamicPaianjen : MonoBehaviour
 	
 	void OnTriggerEnter2D(Collider2D obiect)
 	{
-		if(obiect.CompareTag("Proiectil"))
+		if(obiect.CompareTag("Proiectil") && !lovit)
 		{
+			lovit = true;
 			GameObject efectMoarte = CFX_SpawnSystem.GetNextObject(efectMoartePaianjen, true);
 			// The death effect is placed at the mouth, not at the spider's origin.
 			efectMoarte.transform.position = new Vector2(guraPaianjen.transform.position.x,guraPaianjen.transform.position.y);

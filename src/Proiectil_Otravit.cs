@@ -16,8 +16,8 @@ public class Proiectil_Otravit : MonoBehaviour
 			GameObject efectMoarte = CFX_SpawnSystem.GetNextObject(efectInfestare, true);
 			efectMoarte.transform.position = gameObject.transform.position;
 			
-			// Needs an AudioSource on the same object, and plays before the object is deactivated.
-			GetComponent<AudioSource>().PlayOneShot(sunetInfestare, 0.8f);
+			// Played on an object of its own, so deactivating this one does not cut the sound.
+			AudioSource.PlayClipAtPoint(sunetInfestare, transform.position, 0.8f);
 			
 			gameObject.SetActive(false);
 			

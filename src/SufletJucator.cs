@@ -94,7 +94,7 @@ public class SufletJucator : MonoBehaviour {
 	void OnTriggerEnter2D (Collider2D o) {
 		if(o.gameObject.tag == tagInamic || o.gameObject.tag == tagCapcana) {
 			SpawnPool Particule = PathologicalGames.PoolManager.Pools["Particule"];
-			Transform efect = Particule.Spawn(efectDamageInamic, punctDamage);
+			Transform efect = Particule.Spawn(o.gameObject.tag == tagCapcana ? efectDamageCapcana : efectDamageInamic, punctDamage);
 			efect.transform.position = punctDamage.position;
 			SoundPalette.PlaySound(suneteLovituri,1,1,this.transform.position);
 		}

@@ -285,7 +285,7 @@ public class ContinutNivelTests : TestJoc
 		Assert.Equal(new Vector2(-20f, 0f), GameObject.Find("venin(Clone)").GetComponent<Rigidbody2D>().velocity);
 		jucator.position = new Vector3(14f, 0f, 0f);  // 6 away: 36 <= 65
 		HostLoop.Run(6f);
-		Assert.Equal(3, Sunete("PAIANJEN/snd_aruncare"));   // limit 2 lets three shots go
+		Assert.Equal(2, Sunete("PAIANJEN/snd_aruncare"));   // turned away after the second shot: no third
 		Assert.Equal(180f, departe.transform.eulerAngles.y, 3);
 		Assert.False(departe.gameObject.activeSelf || departe.panza.activeSelf);
 
@@ -359,11 +359,14 @@ public class ContinutNivelTests : TestJoc
 		Assert.True(pi[0] == null && pi[1] == null && pi[2] != null);
 
 		Proiectil_Otravit otrava = Obiect("venin").AddComponent<Proiectil_Otravit>();
-		AudioSource sursa = otrava.gameObject.AddComponent<AudioSource>();
+		otrava.gameObject.AddComponent<AudioSource>();
 		otrava.efectInfestare = HostLoop.CreatePrefab("infestare");
 		otrava.sunetInfestare = new AudioClip("infestat", 1f);
 		otrava.SendMessage("OnTriggerEnter2D", Contact("jucator", "Player"));
-		Assert.Equal((false, otrava.sunetInfestare, true), (otrava.gameObject.activeSelf, sursa.oneShots.Single(), GameObject.Find("infestare(Clone)") != null));
+		Assert.Equal((false, true), (otrava.gameObject.activeSelf, GameObject.Find("infestare(Clone)") != null));
+		// The hit sound goes on after the projectile is gone.
+		AudioSource sunet = GameObject.Find("One shot audio")?.GetComponent<AudioSource>();
+		Assert.Equal((otrava.sunetInfestare, true), (sunet?.clip, sunet?.isPlaying == true));
 	}
 
 	[Fact]

@@ -395,19 +395,26 @@ public class EroulTests : TestJoc
 		Assert.Equal(5, b.baraVal.valueMax);
 		Assert.Equal(new Color(0.5f, 0.2f, 0.1f, 0.4f), b.baraVal.GetComponent<FilledRendererUGUI>().spriteBarColor);
 
-		// Not before the switch's wait (until second 1).
+		// Not before the start's wait (until second 2), which the switch keeps.
 		InputControl tragaci = InputManager.ActiveDevice.RightTrigger;
 		tragaci.Press();
-		HostLoop.Step();
+		HostLoop.Run(1.5f);
 		Assert.Equal(5, DBManager.GetPlayerData("np_esenta").AsInt);
 
-		HostLoop.Run(1f);
+		HostLoop.Run(0.5f);
 		tragaci.Press();
 		HostLoop.Step();
 		Assert.Contains(b.arme[1].efectSonorArma, b.GetComponent<AudioSource>().oneShots);
 		Assert.Equal(4, SufletJoc.copie.nrProiectileEsenta);
-		// The bar shows the count read before the shot.
-		Assert.Equal(5, b.baraVal.valueCurrent);
+		Assert.Equal(4, b.baraVal.valueCurrent);
+
+		// The on-screen fire button shoots without the trigger.
+		Button buton = new GameObject("foc").AddComponent<Button>();
+		buton.onClick.AddListener(b.Tragere);
+		HostLoop.Run(0.35f);
+		buton.onClick.Invoke();
+		HostLoop.Step();
+		Assert.Equal(3, SufletJoc.copie.nrProiectileEsenta);
 	}
 
 	[Fact]
@@ -425,7 +432,8 @@ public class EroulTests : TestJoc
 		Assert.Equal("a_usturoi", PlayerPrefs.GetString("armaAleasa"));
 		Assert.Equal(0, DBManager.GetPlayerData("np_argint").AsInt);
 
-		// Garlic at 0: the shot leaves -1 and 10 more come.
+		// Garlic at 0, after silver's interval: the shot leaves -1 and 10 more come.
+		HostLoop.Run(0.1f);
 		tragaci.Press();
 		HostLoop.Step();
 		Assert.Equal(9, DBManager.GetPlayerData("np_usturoi").AsInt);

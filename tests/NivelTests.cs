@@ -273,10 +273,12 @@ public class NivelTests : TestJoc
 	{
 		Stoc("escut", 2);
 		Stoc("edublaj", 1);
+		Stoc("eluminasfanta", 2);
 		Incarca(piele: "Jack");
 		Run(1.3f);
 		// Base 4, Jack's 3, then the power's upgrade: every activation starts from the base.
-		foreach (var (tip, durata) in new[] { (T.Scut, 4 + 3 + 2), (T.Dublaj, 4 + 3 + 1), (T.Scut, 4 + 3 + 2) })
+		for (int runda = 0; runda < 2; runda++)
+		foreach (var (tip, durata) in new[] { (T.Scut, 4 + 3 + 2), (T.Dublaj, 4 + 3 + 1), (T.LuminaSfanta, 4 + 3 + 2) })
 		{
 			Ridica(tip);
 			Assert.Equal(durata * 1000, gui.baraPuteri.valueMax);

@@ -71,7 +71,7 @@ namespace AlvoLia
                     SeteazaAnimatia("idle", true);
                 }
 
-                if ((x >= 18) && pePamant)
+                if ((x >= 18 || x <= -18) && pePamant)
                 {
                     SeteazaAnimatia("run", true);
                 }

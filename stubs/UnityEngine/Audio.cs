@@ -45,6 +45,18 @@ namespace UnityEngine
 		public void UnPause() { paused = false; }
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots.Add(clip); oneShotVolumes.Add(volumeScale); }
+
+		/// Plays the clip on a new "One shot audio" object at the position, destroyed when the clip ends.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+		{
+			GameObject go = new GameObject("One shot audio");
+			go.transform.position = position;
+			AudioSource source = go.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.volume = volume;
+			source.Play();
+			Destroy(go, clip.length);
+		}
 	}
 
 	public sealed class AudioListener : Behaviour
