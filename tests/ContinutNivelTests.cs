@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using Tip = InamiciBipezi.TipInamic;
 
-// Issue 7: what a level holds; contacts come as the engine sends them (SendMessage, other collider).
+// What a level holds; contacts come as the engine sends them (SendMessage, other collider).
 public class ContinutNivelTests : TestJoc
 {
 	SufletJoc suflet;
@@ -40,7 +40,7 @@ public class ContinutNivelTests : TestJoc
 
 	static int Sunete(string nume) => SoundPalette.Played.Count(s => s.name == nume);
 
-	// The level's soul and HUD. The HUD's frame work (counters, weapons) is another issue's: here it
+	// The level's soul and HUD. The HUD's frame work (counters, weapons) is tested elsewhere: here it
 	// only answers pickups and triggers, so its component is off (no Update/Start).
 	void Nivel(string nivel = "The Castle 1")
 	{
@@ -86,7 +86,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job1_Usturoi()
+	public void Usturoi()
 	{
 		Nivel();
 		Collider2D jucator = Contact("ColliderJucator", "Player");
@@ -110,7 +110,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job2_Pagini()
+	public void Pagini()
 	{
 		Nivel();
 		ColectionarePagini[] pagini = Enumerable.Range(0, 3).Select(i => Obiect("pagina", null, i).AddComponent<ColectionarePagini>()).ToArray();
@@ -131,7 +131,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job3_AtractieSiMagnet()
+	public void AtractieSiMagnet()
 	{
 		PickUpuri pickUp = Obiect("ingredient", "Ingredient", 3f).AddComponent<PickUpuri>();
 		HostLoop.Step();
@@ -151,7 +151,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job4_MonstrulBiped()
+	public void MonstrulBiped()
 	{
 		Nivel("The Mindscape 49");
 		InamiciBipezi m = Monstru(Tip.Static);
@@ -188,7 +188,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job4_DeclansatorEveniment()
+	public void DeclansatorulTrimiteInamiculAvertizat()
 	{
 		Nivel();
 		GameObject zona = Obiect("declansator");
@@ -266,7 +266,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job5_Paianjeni()
+	public void Paianjeni()
 	{
 		Nivel();
 		SoundPalette.Register("PAIANJEN", new AudioClip("snd_aruncare", 1f));
@@ -297,7 +297,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job5_ManaSantinelaSiCraniile()
+	public void ManaSantinelaSiCraniile()
 	{
 		GameObject mana = Obiect("mana");
 		SkeletonAnimation ska = mana.AddComponent<SkeletonAnimation>();
@@ -330,7 +330,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job6_Proiectile()
+	public void Proiectile()
 	{
 		Nivel();
 		InamiciBipezi m = Monstru(Tip.Static, 4f);
@@ -370,7 +370,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job6_MoarteInamic()
+	public void LiliaculMoareCuEfectSiPuncte()
 	{
 		Nivel();
 		MoarteInamic Liliac(string proiectil, float x, string tag = "Proiectil")
@@ -402,7 +402,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job7_CapcanaSiParticule()
+	public void CapcanaSiParticule()
 	{
 		GameObject capcana = Obiect("capcana", null, 10f);
 		SkeletonAnimation ska = capcana.AddComponent<SkeletonAnimation>();
@@ -427,7 +427,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job7_PlatformeSiAscundere()
+	public void PlatformeSiAscundere()
 	{
 		Collider2D jucator = Contact("jucator", "Player");
 		GameObject platforma = Obiect("platforma");
@@ -468,7 +468,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job8_JucatorDemoSiUnda()
+	public void JucatorDemoSiUnda()
 	{
 		GameObject explozie = HostLoop.CreatePrefab("explozie");
 		DemoPlayer jucator = Obiect("jucator", null, 5f).AddComponent<DemoPlayer>();
@@ -499,7 +499,7 @@ public class ContinutNivelTests : TestJoc
 	}
 
 	[Fact]
-	public void Job8_NedetectatSiTinta()
+	public void NedetectatSiTinta()
 	{
 		AreaTargetTracker turn = Tracker("Turn", 0f, 5f);
 		turn.gameObject.AddComponent<DemoAreaTargetTrackerOnNotDetected>();

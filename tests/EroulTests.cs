@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 5: the hero's selection, running, jumping and weapons.
+// The hero's selection, running, jumping and weapons.
 public class EroulTests : TestJoc
 {
 	const int StratSol = 8;

@@ -7,7 +7,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 4: shop, garlic and rewards.
+// Shop, garlic and rewards.
 public class MagazinTests : TestJoc
 {
 	SufletJoc suflet;

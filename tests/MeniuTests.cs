@@ -11,7 +11,7 @@ using SIS;
 using AlvoLia;
 using Xunit;
 
-// Issue 3: main menu, settings and progress screens.
+// Main menu, settings and progress screens.
 public class MeniuTests : TestJoc
 {
 	static T Nou<T>(string nume = null) where T : Component { return new GameObject(nume ?? typeof(T).Name).AddComponent<T>(); }
