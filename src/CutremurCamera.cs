@@ -20,8 +20,8 @@ public class CutremurCamera : MonoBehaviour
 	}
 	void Update()
 	{
-		InControl.InputDevice _poti = InControl.InputManager.ActiveDevice;
-		if(Input.GetKeyDown(KeyCode.Q) == true || _poti.Action2.WasPressed)
+		InControl.InputDevice dispozitiv = InControl.InputManager.ActiveDevice;
+		if(Input.GetKeyDown(KeyCode.Q) == true || dispozitiv.Action2.WasPressed)
 		{
 			Zguduie ();
 		}
