@@ -110,7 +110,7 @@ using UnityEngine.Advertisements;
 		/// </summary>
 		IEnumerator AsteaptaReclama(){
 			AudioListener.pause = true;
-			float intervalTimp = Time.timeScale;
+			float vitezaTimp = Time.timeScale;
 			Time.timeScale = 0;
 			
 			// Gives the ad one frame to start before isShowing is polled.
@@ -120,7 +120,7 @@ using UnityEngine.Advertisements;
 				yield return null;
 			}
 			
-			Time.timeScale = intervalTimp;
+			Time.timeScale = vitezaTimp;
 			AudioListener.pause = false;			
 		}
 
