@@ -236,9 +236,9 @@ public class StartUP_Joc : MonoBehaviour
     private void InceLimbaEsteAcestDevice()
     {
         // Any device language other than English is treated as Romanian.
-        var tara = Application.systemLanguage.ToString();
+        var limbaDevice = Application.systemLanguage.ToString();
 
-        if (tara == "English")
+        if (limbaDevice == "English")
         {
             _taraJuc = "STRAIN";
         }
