@@ -402,7 +402,7 @@ public class StartUP_Joc : MonoBehaviour
     private void VerificaVersiuneJoc()
     {
         // Example: version 1.2 with textVersiune " beta" shows "v.1.2 beta".
-        textVersiuneJoc.text = "v." + Application.version.ToString() + textVersiune;
+        textVersiuneJoc.text = "v." + Application.version + textVersiune;
     }
     #endregion
 }
