@@ -16,7 +16,6 @@ public class MoarteInamic : MonoBehaviour {
 	private Animator anim;
 
 
-	static Dictionary<string,int>  aiw;
 
 	public int punctaj = 10;          //Punctaj obtinut din omorarea Inamicului - monstrului
 

@@ -38,7 +38,6 @@ public class SufletJucator : MonoBehaviour {
 	[Header("TAG-URI INAMICI/CAPCANE/PROIECTILE")]
 	public GameObject colliderDaune;
 	public string tagInamic,tagCapcana,tagProiectil;
-	static Dictionary<string, int> aji;
 	
 	void Awake() {
 		// The delays give SufletJoc time to be ready. AbilitatiJucator at 1.5s runs after the
