@@ -34,6 +34,6 @@ public class GunmanGun : GunmanWeapon
 		ActualizeazaTextNumarProiectile();
 		// Shot counter keyed by numeArma; weapons sharing a name share it.
 		PlayerPrefs.SetInt(numeArma, PlayerPrefs.GetInt(numeArma, 0) + 1);
-		GameObject go = Instantiate (proiectil,end, Quaternion.FromToRotation (Vector3.right, muzzle.right))as GameObject;
+		Instantiate (proiectil,end, Quaternion.FromToRotation (Vector3.right, muzzle.right));
     }
 }
