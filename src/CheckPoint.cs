@@ -68,14 +68,14 @@ public class CheckPoint : MonoBehaviour
 
 		private void InCeLimbaEsteJoul()
 		{
-		var succub = SufletJoc.copie.limbaPrestabilita;
+		var limba = SufletJoc.copie.limbaPrestabilita;
 		// With no language set, English is used.
-		if (string.IsNullOrEmpty(succub))
+		if (string.IsNullOrEmpty(limba))
 		{
-			succub = "en-US";
+			limba = "en-US";
 
 		}
-		SchimbaTextCheckPoint(succub);
+		SchimbaTextCheckPoint(limba);
 	}
 		
 		
