@@ -47,8 +47,8 @@ public class CheckPoint : MonoBehaviour
 
 				SoundPalette.PlaySound ("GUI/snd_CheckPoint",vefs,1f,transform.position);
 				imagineLumina.gameObject.SetActive (true);
-				PathologicalGames.SpawnPool chestie = PathologicalGames.PoolManager.Pools ["Particule"];
-				Transform instanta = chestie.Spawn (efectInviere);
+				PathologicalGames.SpawnPool poolSpawn = PathologicalGames.PoolManager.Pools ["Particule"];
+				Transform instanta = poolSpawn.Spawn (efectInviere);
                     instanta.transform.localPosition = transform.localPosition;
 		}
 
@@ -60,8 +60,8 @@ public class CheckPoint : MonoBehaviour
 			return;
 		}
 		if (eticheta.gameObject.name == "ColliderJucator" && _tipCheckpoint == TipCheckpoint.Start && CPDeclansat) {               
-                    PathologicalGames.SpawnPool chestie = PathologicalGames.PoolManager.Pools["Particule"];
-                    Transform instanta = chestie.Spawn(efectInviere);
+                    PathologicalGames.SpawnPool poolSpawn = PathologicalGames.PoolManager.Pools["Particule"];
+                    Transform instanta = poolSpawn.Spawn(efectInviere);
                     instanta.transform.localPosition = transform.localPosition;
 		}
 	}
