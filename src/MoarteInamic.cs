@@ -111,8 +111,8 @@ public class MoarteInamic : MonoBehaviour {
 	{
 
 		//Objectul se activeaza din poolul cu Particule Cartoon FX
-		GameObject click = CFX_SpawnSystem.GetNextObject( efectMoarteInamic , true);  				    					
-		click.transform.position = gameObject.transform.position;
+		GameObject efect = CFX_SpawnSystem.GetNextObject( efectMoarteInamic , true);  				    					
+		efect.transform.position = gameObject.transform.position;
 
 		Destroy(inamic);
 
@@ -127,8 +127,8 @@ public class MoarteInamic : MonoBehaviour {
 		//Objectul se activeaza din poolul cu Particule Cartoon FX
 		// The ghost and the holy light choose no effect: the bat is only taken away.
 		if (efectMoarteInamic != null) {
-			GameObject click = CFX_SpawnSystem.GetNextObject( efectMoarteInamic , true);  				    					
-			click.transform.position = gameObject.transform.position;
+			GameObject efect = CFX_SpawnSystem.GetNextObject( efectMoarteInamic , true);  				    					
+			efect.transform.position = gameObject.transform.position;
 		}
 
 		// The enemy is deactivated here rather than destroyed.
