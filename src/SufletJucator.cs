@@ -114,15 +114,15 @@ public class SufletJucator : MonoBehaviour {
 	/// repeatCount is 5, current is 350 and max is 400.
 	/// </summary>
 	void ActualizeazaViata () {
-		int x;
+		int extraViataTotala;
 		if(SufletJoc.copie.abilitateActivaMichael)
-			x = extraViata + 100;
+			extraViataTotala = extraViata + 100;
 		else
-			x = extraViata;
+			extraViataTotala = extraViata;
 		
 		// Only keys 0 to 400 in steps of 50 are handled. Any other total leaves the bar's values,
 		// icon count and heart animation untouched.
-		switch(x) 
+		switch(extraViataTotala) 
 		{
 			case 0:
 				// With no bonus the maximum follows the current value, so the bar starts full at
