@@ -13,9 +13,9 @@ public class Proiectil : MonoBehaviour {
             // int; the damage is passed as that argument.
             obiect.gameObject.SendMessage("OmoaraInamicul", daunaArma);
             //Instantiem impactul proiectilului cu inamicul
-            GameObject gObject = CFX_SpawnSystem.GetNextObject(efectImpact, true);
+            GameObject efect = CFX_SpawnSystem.GetNextObject(efectImpact, true);
             //Stabiltiem pozitia acestui obiect
-            gObject.transform.position = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
+            efect.transform.position = new Vector2(gameObject.transform.position.x, gameObject.transform.position.y);
             // The sound is played at the projectile position, so it must run before the delayed
             // destroy removes this object.
             SoundPalette.PlaySound(sunetImpact, 1, 1, transform.position);
