@@ -66,7 +66,6 @@ public class FinalNivel : MonoBehaviour
     private string limbaJoc;
 
 
-    private static Dictionary<string, int> aii;
     void Awake()
     {
         limbaJoc = PlayerPrefs.GetString("limbaJoc");       // obtine limba in escena curenta

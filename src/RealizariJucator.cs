@@ -27,9 +27,6 @@ public class RealizariJucator : MonoBehaviour {
     int tDemon;
     int tCapcana;
 
-    private static Dictionary<string, int> ajb;
-    private static Dictionary<string, int> ajc;
-
     //Valorile reprezinta limitele pentru care se verifica realizarile
     private int[] valoriRealizari = new int[] {500, 1000, 1500, 2500, 3000, 5000};
 

@@ -26,9 +26,6 @@ namespace AlvoLia
 		public Text textMesajSPS;
 		Texture2D captura;
 		
-		//variabile suprafata;
-		static Dictionary<string, int>ajd;
-		
 		void Awake() 
 		{
 			//initializare:
