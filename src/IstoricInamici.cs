@@ -1284,36 +1284,36 @@ public class IstoricInamici : MonoBehaviour {
 	/// animation; the stored index picks the entry. If numarArma is 0, entry 16 is used.
 	/// </summary>
 	public void SchimbaArma(string _numeArma){
-		int n = numarArma;
-		if(n == 0){
-			n = 16;
+		int indexArma = numarArma;
+		if(indexArma == 0){
+			indexArma = 16;
 		}
 		switch(_numeArma){
 		case "Catapulta":
 			
 			// An unlocked weapon needs referintaIcoColor set, because its sprite is copied here
 			// without a null check.
-			if(personaje[n].deblocat){
+			if(personaje[indexArma].deblocat){
 				_numePERSONAJ.gameObject.SetActive(false);
 				_descrierePersonaj.gameObject.SetActive(false);
 				CeSkinFolosesteJucatorulPentruArme(_numeArma);			
 				
-				personaje[n].referintaICO.sprite = personaje[n].referintaIcoColor.sprite;
+				personaje[indexArma].referintaICO.sprite = personaje[indexArma].referintaIcoColor.sprite;
 				
 				//stergem restu textelor 
 				for (int i = 0; i < personaje.Count; i++){
 					if(personaje[i].TextNumePersonaj != null){
 						personaje[i].TextNumePersonaj.gameObject.SetActive(false);
 					}
-					personaje[n].TextNumePersonaj.gameObject.SetActive(true);
+					personaje[indexArma].TextNumePersonaj.gameObject.SetActive(true);
 					
 					personaje[i].textDescriere.gameObject.SetActive(false);
-					personaje[n].textDescriere.gameObject.SetActive(true);
+					personaje[indexArma].textDescriere.gameObject.SetActive(true);
 					}
 				
 			} //END DECLANSARE SCRIPT
 			
-			else if(!personaje[n].deblocat){
+			else if(!personaje[indexArma].deblocat){
 				_numePERSONAJ.gameObject.SetActive(false);
 				_descrierePersonaj.gameObject.SetActive(false);
 				CeSkinFolosesteJucatorulPentruArme(_numeArma);
@@ -1324,7 +1324,7 @@ public class IstoricInamici : MonoBehaviour {
 					// The unlock hint is written only for the index pairs listed in each case. For
 					// any other index, _descrierePersonaj is shown with whatever text it last
 					// held.
-					if(n == 17){
+					if(indexArma == 17){
 						// The number is appended as-is to the localized prefix. For example:
 						// "Unlock this weapon on level " + "12".
 						_descrierePersonaj.text = DEBLOCHEAZA_ACEASTA_ARMA + "12";
@@ -1342,26 +1342,26 @@ public class IstoricInamici : MonoBehaviour {
 			break; // END
 		case "Arbaleta":
 			
-			if(personaje[n].deblocat){
+			if(personaje[indexArma].deblocat){
 				_numePERSONAJ.gameObject.SetActive(false);
 				_descrierePersonaj.gameObject.SetActive(false);
 				CeSkinFolosesteJucatorulPentruArme(_numeArma);
 				
-				personaje[n].referintaICO.sprite = personaje[n].referintaIcoColor.sprite;
+				personaje[indexArma].referintaICO.sprite = personaje[indexArma].referintaIcoColor.sprite;
 				//stergem restu textelor 
 				for (int i = 0; i < personaje.Count; i++){
 					if(personaje[i].TextNumePersonaj != null){
 						personaje[i].TextNumePersonaj.gameObject.SetActive(false);
 					}
-					personaje[n].TextNumePersonaj.gameObject.SetActive(true);
+					personaje[indexArma].TextNumePersonaj.gameObject.SetActive(true);
 					
 					personaje[i].textDescriere.gameObject.SetActive(false);
-					personaje[n].textDescriere.gameObject.SetActive(true);
+					personaje[indexArma].textDescriere.gameObject.SetActive(true);
 					}
 				
 			} //END DECLANSARE SCRIPT
 			
-			else if(!personaje[n].deblocat){
+			else if(!personaje[indexArma].deblocat){
 				_numePERSONAJ.gameObject.SetActive(false);
 				_descrierePersonaj.gameObject.SetActive(false);
 				CeSkinFolosesteJucatorulPentruArme(_numeArma);
@@ -1369,9 +1369,9 @@ public class IstoricInamici : MonoBehaviour {
 					personaje[i].textDescriere.gameObject.SetActive(false);
 					_descrierePersonaj.gameObject.SetActive(true);
 				
-					if(n == 18){
+					if(indexArma == 18){
 						_descrierePersonaj.text = DEBLOCHEAZA_ACEASTA_ARMA + "18";
-					} else if(n == 19){
+					} else if(indexArma == 19){
 						_descrierePersonaj.text = DEBLOCHEAZA_ACEASTA_ARMA + "30";
 					}
 				
@@ -1387,26 +1387,26 @@ public class IstoricInamici : MonoBehaviour {
 			break;// END
 		case "Pistol":
 			
-			if(personaje[n].deblocat){
+			if(personaje[indexArma].deblocat){
 				_numePERSONAJ.gameObject.SetActive(false);
 				_descrierePersonaj.gameObject.SetActive(false);
 				CeSkinFolosesteJucatorulPentruArme(_numeArma);
 				
-				personaje[n].referintaICO.sprite = personaje[n].referintaIcoColor.sprite;
+				personaje[indexArma].referintaICO.sprite = personaje[indexArma].referintaIcoColor.sprite;
 				//stergem restu textelor 
 				for (int i = 0; i < personaje.Count; i++){
 					if(personaje[i].TextNumePersonaj != null){
 						personaje[i].TextNumePersonaj.gameObject.SetActive(false);
 					}
-					personaje[n].TextNumePersonaj.gameObject.SetActive(true);
+					personaje[indexArma].TextNumePersonaj.gameObject.SetActive(true);
 					
 					personaje[i].textDescriere.gameObject.SetActive(false);
-					personaje[n].textDescriere.gameObject.SetActive(true);
+					personaje[indexArma].textDescriere.gameObject.SetActive(true);
 					}
 				
 			} //END DECLANSARE SCRIPT
 			
-			else if(!personaje[n].deblocat){
+			else if(!personaje[indexArma].deblocat){
 				_numePERSONAJ.gameObject.SetActive(false);
 				_descrierePersonaj.gameObject.SetActive(false);
 				CeSkinFolosesteJucatorulPentruArme(_numeArma);
@@ -1414,9 +1414,9 @@ public class IstoricInamici : MonoBehaviour {
 					personaje[i].textDescriere.gameObject.SetActive(false);
 					_descrierePersonaj.gameObject.SetActive(true);
 					
-					if(n == 20){
+					if(indexArma == 20){
 						_descrierePersonaj.text = DEBLOCHEAZA_ACEASTA_ARMA + "36";
-					} else if(n == 21){
+					} else if(indexArma == 21){
 						_descrierePersonaj.text = DEBLOCHEAZA_ACEASTA_ARMA + "48";
 					}
 					
