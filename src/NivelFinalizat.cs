@@ -35,12 +35,12 @@ public class NivelFinalizat : MonoBehaviour
 
     private bool nivelTerminat;
 
-    void OnTriggerEnter2D(Collider2D o)
+    void OnTriggerEnter2D(Collider2D obiect)
     {
         // The player can touch this through several colliders, so any of these names or tags
         // counts, and only the first of them ends the level.
-        if (!nivelTerminat && (o.gameObject.tag == "Player" || o.name == "ColliderDaune" || o.name == "_Jucator" ||
-            o.name == "ColliderJucator" || o.tag == "_Suflet_"))
+        if (!nivelTerminat && (obiect.gameObject.tag == "Player" || obiect.name == "ColliderDaune" || obiect.name == "_Jucator" ||
+            obiect.name == "ColliderJucator" || obiect.tag == "_Suflet_"))
         {
             nivelTerminat = true;
             GetComponent<AudioSource>().PlayOneShot(sunetFelicitari, .9f);
@@ -169,11 +169,11 @@ public class NivelFinalizat : MonoBehaviour
         Everyplay.ShowSharingModal();
     }
 
-    void OnTriggerExit2D(Collider2D o)
+    void OnTriggerExit2D(Collider2D obiect)
     {
         // Only the Player tag is checked here. Leaving the trigger zeroes the player's horizontal
         // speed.
-        if (o.gameObject.tag == "Player")
+        if (obiect.gameObject.tag == "Player")
         {
             Jucator.GetComponent<GunmanInput>().vitezaX = 0f;
         }
