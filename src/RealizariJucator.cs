@@ -142,7 +142,7 @@ public class RealizariJucator : MonoBehaviour {
         {
             // Below 10 rounds the tourist title is set at once; rank stays unchanged, so the
             // coroutine may still apply an older rank.
-            titluRank.text = (titluRank.text = SufletJoc.copie.RANK_TURIST);
+            titluRank.text = SufletJoc.copie.RANK_TURIST;
         }
         StartCoroutine(SchimbaRank(rank));
     }
