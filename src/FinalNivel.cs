@@ -133,8 +133,7 @@ public class FinalNivel : MonoBehaviour
         usturoiInventar.text = usturoiInCont.ToString();
 
         textUsturoiColectat.text = ustColectat.ToString();
-        // "/3" is already a string, so this displays, for example, "2/3".
-        textPaginiColectate.text = paginiColectate + "/3".ToString();
+        textPaginiColectate.text = paginiColectate + "/3";
         textInamiciEliminati.text = inaEliminati.ToString();
 
         // Sends scores only when Google Play is connected at this moment, with half-second gaps
